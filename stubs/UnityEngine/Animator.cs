@@ -1,0 +1,99 @@
+// Stand-in for UnityEngine.Animator (not the real library): keeps parameters and a current state named by the last trigger or Play.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
+
+    public class AnimatorControllerParameter
+    {
+        public string name;
+        public AnimatorControllerParameterType type;
+    }
+
+    public struct AnimatorStateInfo
+    {
+        int shortHash, pathHash;
+        float time;
+
+        internal AnimatorStateInfo(string state, float normalizedTime)
+        {
+            shortHash = Animator.StringToHash(state);
+            pathHash = Animator.StringToHash("Base Layer." + state);
+            time = normalizedTime;
+        }
+
+        public int fullPathHash { get { return pathHash; } }
+        public int shortNameHash { get { return shortHash; } }
+        /// <summary>A state plays one second a loop, so this counts the seconds since it began.</summary>
+        public float normalizedTime { get { return time; } }
+        public bool IsName(string name) { int h = Animator.StringToHash(name); return h == shortHash || h == pathHash; }
+        /// <summary>A state's tag is its name.</summary>
+        public bool IsTag(string tag) { return Animator.StringToHash(tag) == shortHash; }
+    }
+
+    /// <summary>
+    /// Controllers are blank placeholders with no clips, so the parameters are whatever the game set, a trigger
+    /// or Play switches to the state of that name at once, and no animation event is raised.
+    /// </summary>
+    public class Animator : Behaviour
+    {
+        static readonly Dictionary<int, string> names = new Dictionary<int, string>();
+
+        [SerializeField] private RuntimeAnimatorController m_Controller;
+        [SerializeField] private float m_Speed = 1f;
+        readonly List<AnimatorControllerParameter> parameterList = new List<AnimatorControllerParameter>();
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        string state = "";
+        float stateTime, stamp;
+
+        public RuntimeAnimatorController runtimeAnimatorController { get { return m_Controller; } set { m_Controller = value; } }
+        public float speed { get { return m_Speed; } set { Fold(); m_Speed = value; } }
+        public AnimatorControllerParameter[] parameters { get { return parameterList.ToArray(); } }
+
+        public static int StringToHash(string name)
+        {
+            uint h = 2166136261;
+            foreach (char c in name ?? "") h = (h ^ c) * 16777619;
+            names[(int)h] = name;
+            return (int)h;
+        }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { Fold(); return new AnimatorStateInfo(state, stateTime); }
+
+        public void SetTrigger(string name) { Set(name, AnimatorControllerParameterType.Trigger, false); Play(name); }
+        public void ResetTrigger(string name) { Set(name, AnimatorControllerParameterType.Trigger, false); }
+        public void SetBool(string name, bool value) { Set(name, AnimatorControllerParameterType.Bool, value); }
+        public bool GetBool(string name) { return values.TryGetValue(name, out var v) && v is bool b && b; }
+        public void SetFloat(string name, float value) { Set(name, AnimatorControllerParameterType.Float, value); }
+        public float GetFloat(string name) { return values.TryGetValue(name, out var v) && v is float f ? f : 0f; }
+
+        public void Play(string stateName, int layer = -1, float normalizedTime = 0f)
+        {
+            state = stateName ?? "";
+            stateTime = normalizedTime;
+            stamp = Time.time;
+        }
+
+        public void Play(int stateNameHash, int layer, float normalizedTime)
+        {
+            string name;
+            if (!names.TryGetValue(stateNameHash, out name)) return;
+            if (name.StartsWith("Base Layer.")) name = name.Substring("Base Layer.".Length);
+            Play(name, layer, normalizedTime);
+        }
+
+        void Set(string name, AnimatorControllerParameterType type, object value)
+        {
+            if (!values.ContainsKey(name)) parameterList.Add(new AnimatorControllerParameter { name = name, type = type });
+            values[name] = value;
+        }
+
+        // The state's time advances with Time.time at the current speed while the animator is enabled.
+        void Fold()
+        {
+            if (enabled) stateTime += (Time.time - stamp) * m_Speed;
+            stamp = Time.time;
+        }
+    }
+}
