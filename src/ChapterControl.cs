@@ -243,9 +243,9 @@ public class ChapterControl : CommonObjectBase {
 			if (SingletonBehaviour<UIManager>.inst.CurUIType == UIType.UIMainGame) {
 				Common.PlaySoundEffect ("Common:getCoin");
 			}
-			SingletonTemplate<DataManager>.inst.SaveData ($"{ChapterPlayerDataKey.ChapterCurCoinValue}{soleID}",curCoin);
+			SingletonTemplate<DataManager>.inst.SaveData ($"{DataName.ChapterCurCoinValue}{soleID}",curCoin);
 			// 派发金币改变的事件
-			SingletonTemplate<EventManager>.inst.Dispatch (EventKey.FLUSH_DATA_PLAYER_COIN,curCoin);
+			SingletonTemplate<EventManager>.inst.Dispatch (EventName.REFRESH_DATA_PLAYER_COIN,curCoin);
 			// 检测红点接口
 			SingletonTemplate<EventManager>.inst.Dispatch ("Flush_Red_Dot_UI", CommonEnum.RedDotSystemType.ChapterItemLevelUp);
 			// 派发场景管理器刷新当前使用金币数
@@ -276,8 +276,8 @@ public class ChapterControl : CommonObjectBase {
 			// The balance is clamped at zero, so overspending can never leave a negative stored
 			// coin value.
 			curCoin =  (countValue<0? 0: countValue).ToString();
-			SingletonTemplate<DataManager>.inst.SaveData ($"{ChapterPlayerDataKey.ChapterCurCoinValue}{soleID}",curCoin);
-			SingletonTemplate<EventManager>.inst.Dispatch (EventKey.FLUSH_DATA_PLAYER_COIN,curCoin);
+			SingletonTemplate<DataManager>.inst.SaveData ($"{DataName.ChapterCurCoinValue}{soleID}",curCoin);
+			SingletonTemplate<EventManager>.inst.Dispatch (EventName.REFRESH_DATA_PLAYER_COIN,curCoin);
 			SingletonTemplate<EventManager>.inst.Dispatch ("Flush_Red_Dot_UI", CommonEnum.RedDotSystemType.ChapterItemLevelUp);
 		}
 	}
@@ -309,8 +309,8 @@ public class ChapterControl : CommonObjectBase {
 				curExp = exCountValue.ToString ();
 			}
 
-			SingletonTemplate<DataManager>.inst.SaveData ($"{ChapterPlayerDataKey.ChapterCurExpValue}{soleID}",GetExp);
-			SingletonTemplate<EventManager>.inst.Dispatch (EventKey.FLUSH_DATA_PLAYER_EXP,GetExpFillAmount);
+			SingletonTemplate<DataManager>.inst.SaveData ($"{DataName.ChapterCurExpValue}{soleID}",GetExp);
+			SingletonTemplate<EventManager>.inst.Dispatch (EventName.REFRESH_DATA_PLAYER_EXP,GetExpFillAmount);
 		}
 	}
 
@@ -336,7 +336,7 @@ public class ChapterControl : CommonObjectBase {
 			if(string.IsNullOrEmpty(curCoin)){
 				UnityEngine.Debug.LogError($"<{soleID}> 当前场景的 curCoin 还没有初始化！");
 				// 如果这时候没有数据的话
-				if(!SingletonTemplate<DataManager>.inst.GetData($"{ChapterPlayerDataKey.ChapterCurCoinValue}{soleID}",out curCoin)){
+				if(!SingletonTemplate<DataManager>.inst.GetData($"{DataName.ChapterCurCoinValue}{soleID}",out curCoin)){
 					return "0";
 				}
 				return curCoin;
@@ -350,7 +350,7 @@ public class ChapterControl : CommonObjectBase {
 			if(string.IsNullOrEmpty(curExp)){
 				UnityEngine.Debug.LogError($"<{soleID}> 当前场景的 curExp 还没有初始化！");
 				// 如果这时候没有数据的话
-				if(!SingletonTemplate<DataManager>.inst.GetData($"{ChapterPlayerDataKey.ChapterCurExpValue}{soleID}",out curExp)){
+				if(!SingletonTemplate<DataManager>.inst.GetData($"{DataName.ChapterCurExpValue}{soleID}",out curExp)){
 					return "0";
 				}
 				return curExp;
@@ -363,7 +363,7 @@ public class ChapterControl : CommonObjectBase {
 
 	private string GetDataKey {
 		get{
-			return string.Format ("{0}{1}{2}", ChapterPlayerDataKey.ChapterUnlock, ";", soleID);
+			return string.Format ("{0}{1}{2}", DataName.ChapterUnlock, ";", soleID);
 		}
 	}
 
@@ -512,15 +512,15 @@ public class ChapterControl : CommonObjectBase {
 
 	public int GetLevel {
 		get {
-			// A level of 0 means "not loaded". This fallback reads the experience key rather than
-			// the level key, and any failure reports level 1.
+			// A level of 0 means "not loaded". This fallback reads the saved level key, and any
+			// failure reports level 1.
 			if(curLevel==initLevel){
 				UnityEngine.Debug.LogError($"<{soleID}> 当前场景的 curExp 还没有初始化！");
 				// 如果这时候没有数据的话
 				string cacheLevel = null;
 				// If the parse fails, TryParse sets curLevel to 0, so the next call enters this
 				// fallback again.
-				if(SingletonTemplate<DataManager>.inst.GetData($"{ChapterPlayerDataKey.ChapterCurExpValue}{soleID}",out cacheLevel) 
+				if(SingletonTemplate<DataManager>.inst.GetData($"{DataName.ChapterCurLevel}{soleID}",out cacheLevel) 
 					&& int.TryParse(cacheLevel, out curLevel)){
 					return curLevel;
 				}else{				
@@ -622,10 +622,10 @@ public class ChapterControl : CommonObjectBase {
 			
 		// 等级数据+1
 		curLevel++;
-		SingletonTemplate<DataManager>.inst.SaveData ($"{ChapterPlayerDataKey.ChapterCurLevel}{soleID}",GetLevel.ToString());
+		SingletonTemplate<DataManager>.inst.SaveData ($"{DataName.ChapterCurLevel}{soleID}",GetLevel.ToString());
 		// 派发 外界自己获取的属性更新
-		SingletonTemplate<EventManager>.inst.Dispatch (EventKey.FLUSH_DATA_PLAYER_EXP,"0");
-		SingletonTemplate<EventManager>.inst.Dispatch (EventKey.FLUSH_DATA_PLAYER_LEVEL,GetLevel);
+		SingletonTemplate<EventManager>.inst.Dispatch (EventName.REFRESH_DATA_PLAYER_EXP,"0");
+		SingletonTemplate<EventManager>.inst.Dispatch (EventName.REFRESH_DATA_PLAYER_LEVEL,GetLevel);
 		// 场景等级增长后要派发刷新当前任务
 		SingletonTemplate<EventManager>.inst.Dispatch ("Refresh_Task_UI", null);
 		SingletonTemplate<EventManager>.inst.Dispatch ("Active_Guide", null);
@@ -768,11 +768,11 @@ public class ChapterControl : CommonObjectBase {
 		}
 		curLevel++;
 		curExp = "0";
-		SingletonTemplate<DataManager>.inst.SaveData ($"{ChapterPlayerDataKey.ChapterCurLevel}{soleID}",curLevel.ToString());
-		SingletonTemplate<DataManager>.inst.SaveData ($"{ChapterPlayerDataKey.ChapterCurExpValue}{soleID}",curExp);
+		SingletonTemplate<DataManager>.inst.SaveData ($"{DataName.ChapterCurLevel}{soleID}",curLevel.ToString());
+		SingletonTemplate<DataManager>.inst.SaveData ($"{DataName.ChapterCurExpValue}{soleID}",curExp);
 
-		SingletonTemplate<EventManager>.inst.Dispatch (EventKey.FLUSH_DATA_PLAYER_EXP,"0");
-		SingletonTemplate<EventManager>.inst.Dispatch (EventKey.FLUSH_DATA_PLAYER_LEVEL,curLevel);
+		SingletonTemplate<EventManager>.inst.Dispatch (EventName.REFRESH_DATA_PLAYER_EXP,"0");
+		SingletonTemplate<EventManager>.inst.Dispatch (EventName.REFRESH_DATA_PLAYER_LEVEL,curLevel);
 		SingletonTemplate<EventManager>.inst.Dispatch ("Refresh_Task_UI", null);
 
 		tipContent = $"{SingletonTemplate<ConfigManager>.inst.GetLanguage ("UpgradeLevelName")}  -->>  {GetLevel}.Lv";
@@ -1363,18 +1363,18 @@ public class ChapterControl : CommonObjectBase {
 	#region  初始化数据 
 	void RefreshInfo (string chapterID){
 		//初始化经验 每一个场景拥有自己的 经验值
-		string key = $"{ChapterPlayerDataKey.ChapterCurExpValue}{chapterID}";
+		string key = $"{DataName.ChapterCurExpValue}{chapterID}";
 		if (!SingletonTemplate<DataManager>.inst.GetData(key ,out curExp)) {
 			curExp = "0";
 		}
 
 		//初始化金币
-		key = $"{ChapterPlayerDataKey.ChapterCurCoinValue}{chapterID}";
+		key = $"{DataName.ChapterCurCoinValue}{chapterID}";
 		if (!SingletonTemplate<DataManager>.inst.GetData(key ,out curCoin)) {
 			curCoin = "0";
 		}
 
-		key = $"{ChapterPlayerDataKey.ChapterCurLevel}{chapterID}";
+		key = $"{DataName.ChapterCurLevel}{chapterID}";
 		string cacheLevel ;
 		if (!SingletonTemplate<DataManager>.inst.GetData(key ,out cacheLevel)) {
 			

@@ -1783,6 +1783,84 @@ public class ConfigLanguage
             data.Chinese = "获得";
             data.English = "ACQUIRE";
             msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "AdsTipsTitle";
+            data.Chinese = "免费客人";
+            data.English = "Free guests";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "AdsTipsContent";
+            data.Chinese = "观看一段视频，立即迎来{0}位客人！";
+            data.English = "Watch a video and {0} guests arrive at once!";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "UINewGameBottomBtnName_Left";
+            data.Chinese = "经营";
+            data.English = "Manage";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "UINewGameBottomBtnName_Right1";
+            data.Chinese = "免费客人";
+            data.English = "Free guests";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "UINewGameBottomBtnName_Right2";
+            data.Chinese = "招揽客人";
+            data.English = "Invite";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "SetAbTestType";
+            data.Chinese = "AB测试类型";
+            data.English = "AB test type";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "WatchAdsGetWashBathThingWindowTitle";
+            data.Chinese = "免费洗浴用品";
+            data.English = "Free bath supplies";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "NotGetWashBathThings";
+            data.Chinese = "暂时没有可以领取的洗浴用品！";
+            data.English = "No bath supplies can be given right now!";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "unlock";
+            data.Chinese = "解锁";
+            data.English = "Unlock";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "upgrade";
+            data.Chinese = "升级";
+            data.English = "Upgrade";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "use";
+            data.Chinese = "使用";
+            data.English = "Use";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "get";
+            data.Chinese = "获取";
+            data.English = "Get";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "NotEnoughToken";
+            data.Chinese = "钻石不足！";
+            data.English = "Not enough diamonds!";
+            msData.Add(data.key, data);
         }
         // On the first call this is the newly filled table; on later calls it is the same
         // instance.

@@ -187,9 +187,9 @@ public class UICultivateManager : UIBase
         GetContainers.Find(value => value.type == curCultivateType).InitItemIsOn();
         // The listeners added here are removed in Close; an Open without a matching Close would
         // register them twice.
-        SingletonTemplate<EventManager>.inst.AddListener(MessageType.FLUSH_DATA_PLAYER_COIN, OnFlush);
-        SingletonTemplate<EventManager>.inst.AddListener(MessageType.FlushUICultivateManager, OnFlush);
-        SingletonTemplate<EventManager>.inst.AddListener(MessageType.ShowGetWashBathThingsNumberEffect_UI, ShowGetWashBathThingsNumberEffect_UI);       
+        SingletonTemplate<EventManager>.inst.AddListener(EventName.REFRESH_DATA_PLAYER_COIN, OnFlush);
+        SingletonTemplate<EventManager>.inst.AddListener(EventName.FlushUICultivateManager, OnFlush);
+        SingletonTemplate<EventManager>.inst.AddListener(EventName.ShowGetWashBathThingsNumberEffect_UI, ShowGetWashBathThingsNumberEffect_UI);       
     }
     /// <summary>
     /// Containers are hidden before listeners are removed and before base.Close.
@@ -200,9 +200,9 @@ public class UICultivateManager : UIBase
         {
             container.Hide();
         }
-        SingletonTemplate<EventManager>.inst.RemoveListener(MessageType.FLUSH_DATA_PLAYER_COIN, OnFlush);
-        SingletonTemplate<EventManager>.inst.RemoveListener(MessageType.FlushUICultivateManager, OnFlush);
-        SingletonTemplate<EventManager>.inst.RemoveListener(MessageType.ShowGetWashBathThingsNumberEffect_UI, ShowGetWashBathThingsNumberEffect_UI);
+        SingletonTemplate<EventManager>.inst.RemoveListener(EventName.REFRESH_DATA_PLAYER_COIN, OnFlush);
+        SingletonTemplate<EventManager>.inst.RemoveListener(EventName.FlushUICultivateManager, OnFlush);
+        SingletonTemplate<EventManager>.inst.RemoveListener(EventName.ShowGetWashBathThingsNumberEffect_UI, ShowGetWashBathThingsNumberEffect_UI);
         base.Close();
     }
 

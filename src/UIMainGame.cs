@@ -144,7 +144,7 @@ public class UIMainGame : UIBase
         get
         {
             // A fixed key, so only one auto-create timer exists for this screen at a time.
-            return $"GetTimeKey_InstantiateConsumer-{UIType.UINewGame}";
+            return $"GetTimeKey_InstantiateConsumer-{UIType.UIMainGame}";
         }
     }
 

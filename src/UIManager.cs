@@ -302,7 +302,7 @@ public class UIManager : SingletonBehaviour<UIManager>
     private void Pause(object param)
     {
     }
-    public void Play(object param)
+    public void Play(object param = null)
     {
         OnOpen(UIType.UILoading, UILayer.Loading, 1);
         OnOpen(UIType.UIMainGame, UILayer.Bottom);

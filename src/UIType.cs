@@ -114,4 +114,8 @@ public enum UIType {
     /// 演员档案
     /// </summary>
     UIActorArchive = 35,
+    /// <summary>
+    /// 弹窗
+    /// </summary>
+    UIPop = 36,
 }

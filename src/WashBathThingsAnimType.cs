@@ -46,4 +46,8 @@ public enum WashBathThingsAnimType {
     ///  洗浴用品_10
     /// </summary>
     WashBathThings_10 = 11,
+    /// <summary>
+    ///  配置缺失时的动画
+    /// </summary>
+    Wramblue = 12,
 }

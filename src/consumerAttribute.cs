@@ -40,7 +40,7 @@ public class ConsumerAttribute : CommonObjectBase
     private const string upgradeNeed_VariableName = "upgradeNeed";
 
     // configData、configManager、configValueStudent 数据配置
-    private ConfigTutor configTutor;                    // 导师
+    private ConfigValueTutor configTutor;                  // 导师
     private t_Actor configConsumer;                      // 消费者
 
     private string getEffectValue_UI;

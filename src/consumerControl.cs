@@ -53,7 +53,7 @@ public class ConsumerControl : Consumer.ConsumerStateControl
         consumerAttribute = SingletonBehaviour<ConsumerManager>.inst.GetCreateConsumer_Random;        // 获取一个随机的消费者属性
 																											
         GameObject originalGo = SingletonTemplate<LoadAssetManager>.inst.LoadPrefab(consumerAttribute.GetModelID, LoadAssetManager.PrefabConfigDataType.Game);
-        soleID = uid;
+        soleID = this.uid = uid;
 
         if (originalGo)
         {

@@ -381,9 +381,9 @@ namespace Consumer
             // device.
             SetMoveSpeed(ConsumerManager.inst.GetCurMoveSpeed);
 
-            // This only returns early when animName is null or empty and unchanged, so repeating
-            // the same non-empty name triggers again.
-            if (curAnimation == animName && string.IsNullOrEmpty(animName))
+            // Returns early when animName is empty or already playing, so the same name does not
+            // trigger again.
+            if (curAnimation == animName || string.IsNullOrEmpty(animName))
             {
                 return;
             }

@@ -73,6 +73,7 @@ namespace Consumer
         public override void ResetTargetPosition()
         {
             ChapterControl curChapterControl = ChapterManager.inst.GetCurChapterControl;
+            consumerControl.deviceControl.StopUseDevice();
             var emptyCharges = ChargesManager.inst.GetIdleControl;
             if (emptyCharges != null)
             {

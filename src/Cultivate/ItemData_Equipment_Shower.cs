@@ -118,11 +118,9 @@ namespace Cultivate
 
             this.isDefaultUnlock = isDefaultUnlock;
 
-            // A true result means this call just applied the default unlock, so the scene device
-            // is unlocked to match. A device already unlocked from saved data returns false and is
-            // not unlocked again here.
+            // The scene device is unlocked whenever the item is, by default now or from saved data.
             bool lastDefaultUnlock = InitUnlock(isDefaultUnlock, 1);
-            if (lastDefaultUnlock)
+            if (GetIsUnlock)
             {
                 SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.UnlockDevice(this.soleID);
             }

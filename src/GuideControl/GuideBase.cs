@@ -1,7 +1,7 @@
 using Cultivate;
-using GuideD = GuideControl.CommonEnum.GuideType;
-using GuideM = GuideControl.CommonEnum.GuideMethodType;
-using GuideTr = GuideControl.CommonEnum.GuideTriggerType;
+using GuideD = CommonEnum.GuideType;
+using GuideM = CommonEnum.GuideMethodType;
+using GuideTr = CommonEnum.GuideTriggerType;
 using PECommon;
 using System;
 using TaskControl;

@@ -247,14 +247,14 @@ namespace UICultivate
                     case UIState.CanUnlock:
                          // After unlocking, the preview model is hidden, since IsOn shows it only
                          // for locked items.
-                         GetCultivateItemData.Unlock();
+                         GetCultivateItemData.Unlock(null);
                          (GetCultivateItemData as Cultivate.ItemData_Decoration).Action_UIShowModel(false);
                          break;
                     case UIState.CanUpgrade:
-                         GetCultivateItemData.Upgrade();
+                         GetCultivateItemData.Upgrade(null);
                          break;
                     case UIState.CanUse:
-                         GetCultivateItemData.Use();
+                         GetCultivateItemData.Use(null);
                          break;
                }
           }
