@@ -1861,6 +1861,108 @@ public class ConfigLanguage
             data.Chinese = "钻石不足！";
             data.English = "Not enough diamonds!";
             msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "equipment:ShowerName";
+            data.Chinese = "淋浴";
+            data.English = "Shower";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "equipment:ShowerDescribe";
+            data.Chinese = "{0}：客人在这里洗澡，升级后换新款。";
+            data.English = "{0}: guests wash here; upgrades bring a new model.";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "equipment:BathsName";
+            data.Chinese = "浴池";
+            data.English = "Bath";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "equipment:BathsDescribe";
+            data.Chinese = "{0}：升级后澡堂换新装修。";
+            data.English = "{0}: each upgrade refits the bath house.";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "washbaththings:1Name";
+            data.Chinese = "洗发水";
+            data.English = "Shampoo";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "washbaththings:2Name";
+            data.Chinese = "沐浴露";
+            data.English = "Body wash";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "washbaththings:3Name";
+            data.Chinese = "浴盐";
+            data.English = "Bath salts";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "washbaththings:Describe";
+            data.Chinese = "{0}：客人使用后获得更多经验。";
+            data.English = "{0}: guests who use it give more experience.";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "washbaththings:adsName";
+            data.Chinese = "免费洗浴用品";
+            data.English = "Free bath supplies";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "washbaththings:adsDescribe";
+            data.Chinese = "观看视频，随机获得{0}个洗浴用品。";
+            data.English = "Watch a video for {0} of a random bath supply.";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "decoration:1.1Name";
+            data.Chinese = "盆栽";
+            data.English = "Potted plant";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "decoration:1.2Name";
+            data.Chinese = "灯笼";
+            data.English = "Paper lantern";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "decoration:2.1Name";
+            data.Chinese = "鱼缸";
+            data.English = "Fish tank";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "decoration:2.2Name";
+            data.Chinese = "屏风";
+            data.English = "Folding screen";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "decoration:3.1Name";
+            data.Chinese = "竹篱";
+            data.English = "Bamboo fence";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "decoration:3.2Name";
+            data.Chinese = "石灯";
+            data.English = "Stone lantern";
+            msData.Add(data.key, data);
+
+            data = new ConfigLanguage();
+            data.key = "decoration:Describe";
+            data.Chinese = "{0}：让澡堂更舒适。";
+            data.English = "{0}: makes the bath house more inviting.";
+            msData.Add(data.key, data);
         }
         // On the first call this is the newly filled table; on later calls it is the same
         // instance.

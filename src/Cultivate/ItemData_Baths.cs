@@ -132,8 +132,7 @@ namespace Cultivate
         {
             get
             {
-                // The cost is computed once and cached, so after an upgrade it still returns the
-                // first value unless something resets upgradeNeedValue.
+                // The cost is computed for the current level and cached until Upgrade resets it.
                 if (string.IsNullOrEmpty(upgradeNeedValue))
                 {
                     t_CultivateEquipment outData = ConfigDataManagerRoot_Au.inst.GetCultivateEquipment(configID);
@@ -201,8 +200,8 @@ namespace Cultivate
                 res = (CanUnlock() ? UIItemBase.UIState.CanUnlock : UIItemBase.UIState.NotUnlock);
             }
 
-            // An unlocked item reports MaxLevel at the cap; otherwise it reports Upgrade or
-            // CannotUpgrade, so AlreadyEquip is never returned.
+            // An unlocked item reports MaxLevel at the cap; otherwise it reports CanUpgrade or
+            // CanNotUpgrade, so AlreadyEquip is never returned.
             if (res == UIItemBase.UIState.Unlocked)
             {
                 //装备未被装备时的状态
@@ -211,7 +210,7 @@ namespace Cultivate
                 //是否达成升级条件
                 if (res != UIItemBase.UIState.MaxLevel)
                 {
-                    res = (CanUpgrade() ? UIItemBase.UIState.Upgrade : UIItemBase.UIState.CannotUpgrade);
+                    res = (CanUpgrade() ? UIItemBase.UIState.CanUpgrade : UIItemBase.UIState.CanNotUpgrade);
                 }
             }
             return res;
@@ -244,13 +243,14 @@ namespace Cultivate
             }
 
             Debug.LogFormat("ItemData_Baths soleID:<{0}> 进行了升级操作。", soleID);
+            //门店货币
+            SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.MinusCoin = GetUpgradeNeedValue;
+            upgradeNeedValue = null;
+
             int tempLevel = GetLevel;
             // addLevel is not clamped to GetMaxLevel, so the saved level can exceed the cap.
             level = tempLevel + addLevel;
             SingletonTemplate<DataManager>.inst.SaveData(GetDataKey_Level, GetLevel.ToString());
-
-            //门店货币
-            SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.MinusCoin = GetUpgradeNeedValue;
 
             callBack?.Invoke(null);
 

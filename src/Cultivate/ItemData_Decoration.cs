@@ -252,7 +252,7 @@ namespace Cultivate
                 res = (CanUnlock() ? UIItemBase.UIState.CanUnlock : UIItemBase.UIState.NotUnlock);
 
                 //检查解锁条件
-                res = (CanShowBtn() ? res : UIItemBase.UIState.NotCondition);
+                res = (CanShowBtn() ? res : UIItemBase.UIState.NotShow);
             }
             return res;
         }
@@ -310,9 +310,9 @@ namespace Cultivate
             {
                 if (cInfo.decorationDatas != null && cInfo.decorationDatas.Count > 0)
                 {
-                    // Decorations are matched by soleID against the name field of the decoration
+                    // Decorations are matched by soleID against the id field of the decoration
                     // data in the current chapter's model config.
-                    data = cInfo.decorationDatas.Find(value => value.name == soleID);
+                    data = cInfo.decorationDatas.Find(value => value.id == soleID);
                 }
             }
             if (data == null)

@@ -183,8 +183,8 @@ namespace Cultivate
                     if (result != null)
                     {
                         // Cost scales linearly with the current level, e.g. level 3, base 100, up
-                        // 1.5 gives 450. The result is cached in upgradeNeedValue and not
-                        // recomputed while that field is non-empty.
+                        // 1.5 gives 450. The result is cached in upgradeNeedValue until Upgrade
+                        // resets it.
                         float lastUpgradeNeedValue = this.GetLevel * result.upgradeNeedBase * result.upgradeNeedUp;
                         upgradeNeedValue = lastUpgradeNeedValue.ToString();
                     }
@@ -298,14 +298,14 @@ namespace Cultivate
                 return false;
             }
             Debug.LogFormat("soleID:<{0}> 进行了升级操作。", soleID);
+            // The cost of the level being left is paid, then the cache is cleared for the new level.
+            SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.MinusCoin = this.GetUpgradeNeedValue;
+            upgradeNeedValue = null;
+
             int curLevel = this.GetLevel;
             // addLevel is added without any check against GetMaxLevel.
             level = curLevel + addLevel;
             SingletonTemplate<DataManager>.inst.SaveData(GetDataKey_Level, GetLevel.ToString());
-
-            // The cost is read after the level is saved, so it comes from whatever
-            // GetUpgradeNeedValue returns at that point.
-            SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.MinusCoin = this.GetUpgradeNeedValue;
 
             // Passes the model name for the new level so the charges system can react to the level
             // change.

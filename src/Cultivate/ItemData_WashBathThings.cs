@@ -146,7 +146,7 @@ namespace Cultivate
                 state = this.CanGetNumber ? UICultivate.UIItemBase.UIState.CanGet : UICultivate.UIItemBase.UIState.CanNotGet;
                 // The chapter gate applies only below max stock; a full stock still shows
                 // MaxNumber.
-                state = CanShowBtn() ? state : UICultivate.UIItemBase.UIState.None;
+                state = CanShowBtn() ? state : UICultivate.UIItemBase.UIState.NotShow;
             }
             return state;
         }
