@@ -47,12 +47,12 @@ public class TouchCamera : MonoBehaviour
         curSize = camera.orthographicSize;
 
         // A pan ignores frames with more than one finger down. A pinch ignores every frame that
-        // doesn't have exactly two.
+        // doesn't have exactly two, until all fingers are lifted.
         if (curTouchType == TouchType.One && Input.touchCount > 1)
         {
             return;
         }
-        if(curTouchType == TouchType.Twos && Input.touchCount != 2)
+        if(curTouchType == TouchType.Twos && Input.touchCount != 2 && Input.touchCount != 0)
         {
             return;
         }
@@ -70,6 +70,12 @@ public class TouchCamera : MonoBehaviour
         }
         else
         {
+            // A new finger starts the pinch from the positions of this frame.
+            if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetTouch(1).phase == TouchPhase.Began)
+            {
+                curTouchPosition = Input.GetTouch(0).position;
+                curTouchPosition2 = Input.GetTouch(1).position;
+            }
             if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
             {
                 ScaleCamera();
