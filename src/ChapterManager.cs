@@ -573,6 +573,9 @@ public class ChapterManager : SingletonBehaviour<ChapterManager> {
         // Saved only after the model refresh, so a later restart opens the chapter being switched
         // to.
         DataManager.inst.SaveData("CurrentChapterID", GetCurChapterID);
+        // The cultivate data, which also unlocks the chapter's default devices, belongs to the
+        // current chapter.
+        SingletonBehaviour<Cultivate.CultivateManager>.inst.Init();
 
         //设置章节 上下文菜单选中与未选中状态  -- > 状态切换之后，会记录保存，游戏重启后仍有效果
         foreach (var dic in GetChapterControlDic) {

@@ -23,9 +23,8 @@ public class DataManager : SingletonTemplate<DataManager>
                 return false;
             }
         }
-        // Appends to the raw value stored under the plain key, but writes under the encrypted key
-        // below, so the read and write keys differ.
-        string jsonText = PlayerPrefs.GetString(DataName.currentChapterType) + chapterID + DataName.intervalChars;
+        // Appends to the list read above and writes it back under the encrypted key.
+        string jsonText = string.Join(DataName.intervalChars, curUnlockChapter) + DataName.intervalChars + chapterID + DataName.intervalChars;
         string keyStr = AESEncryption.AESEncrypt(DataName.currentChapterType);
         string valueStr = AESEncryption.AESEncrypt(jsonText);
         PlayerPrefs.SetString(keyStr, valueStr);
@@ -43,7 +42,7 @@ public class DataManager : SingletonTemplate<DataManager>
         string defaultStr = AESEncryption.AESEncrypt("chapter:1" + DataName.intervalChars);
         // RemoveEmptyEntries drops the empty piece left by the trailing separator, so "a;b;" gives
         // two ids.
-        string[] curChapterSceneLayerIDStr = PlayerPrefs.GetString(key, defaultStr).Split(new string[] { DataName.intervalChars }, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] curChapterSceneLayerIDStr = AESEncryption.AESDecrypt(PlayerPrefs.GetString(key, defaultStr)).Split(new string[] { DataName.intervalChars }, System.StringSplitOptions.RemoveEmptyEntries);
         foreach (string item in curChapterSceneLayerIDStr)
         {
             temp.Add(item);
@@ -106,7 +105,7 @@ public class DataManager : SingletonTemplate<DataManager>
     /// </summary>
     public bool RemoveData(string key)
     {
-        // Uses the key exactly as given, with no encryption, unlike SaveData and GetData.
+        key = AESEncryption.AESEncrypt(key);
         if (PlayerPrefs.HasKey(key))
         {
             PlayerPrefs.DeleteKey(key);

@@ -81,6 +81,16 @@ public partial class GameManager : MonoBehaviour
 
     public void Au_OnApplicationFocus(bool isFocus)
     {
+        // Losing focus starts the current chapter's offline clock and regaining it settles it, as
+        // ChapterManager.SwitchScene does for the chapters left and entered.
+        if (isFocus)
+        {
+            SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.EndOfflineEarnings(GetCurDateTime);
+        }
+        else
+        {
+            SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.StartOfflineEarnings(GetCurDateTime);
+        }
     }
 
     /// <summary>

@@ -64,14 +64,13 @@ public class UIOfflineEarningsPopWindowDrawCard : UIBase
     }
 
     /// <summary>
-    /// Charges the fixed diamond price but credits commonEarning under the Common type; no tripled
-    /// amount is passed here.
+    /// Charges the fixed diamond price and credits the tripled amount, as its label says.
     /// </summary>
     private void DiamondGet()
     {
         SingletonBehaviour<ChapterManager>.inst.MinusToken(DiamondGetValue);
         AuHelper.MtTack("useDiamond", DiamondGetValue, 5, null, AuHelper.GetCurAccumulativeTime, null);
-        chapterControl.GetOfflineEarning(DrawCardEnum.Common, commonEarning);
+        chapterControl.GetOfflineEarning(DrawCardEnum.Common, adsEarning);
         Close();
 
         SingletonTemplate<EventManager>.inst.Dispatch("ShowRewardCoinEffect");

@@ -26,8 +26,8 @@ namespace Cultivate
         private List<ItemDataBase> itemDataList_WashBathThings; // 洗浴用品 数据
         [SerializeField] private Dictionary<CultivateType, List<ItemDataBase>> itemDataDic;
         /// <summary>
-        /// Built lazily from the list references at first access; lists replaced later, as Init
-        /// does, are not seen here, and Equipment maps only to the shower list.
+        /// Built lazily from the list references at first access, and again after Init drops it
+        /// with the lists; Equipment maps only to the shower list.
         /// </summary>
         private Dictionary<CultivateType, List<ItemDataBase>> GetItemDataDic
         {
@@ -219,11 +219,18 @@ namespace Cultivate
 
 
         /// <summary>
-        /// Equipment lists are loaded before the dictionary getter may first run; the other lists
-        /// are replaced with new instances on every call.
+        /// Builds the current chapter's data, at start and on every chapter switch: the previous
+        /// chapter's lists, dictionary and decoration models are dropped first.
         /// </summary>
         public void Init()
         {
+            itemDataDic = null;
+            itemDataList_Equipment_Baths = null;
+            itemDataList_Equipment_Shower = null;
+            foreach (Transform child in GetDecorationGameObjectParent)
+            {
+                Destroy(child.gameObject);
+            }
             LoadBathsEquipment();
             LoadShowerEquipment();
             itemData_Baths = new ItemData_Baths("Baths");
@@ -300,7 +307,7 @@ namespace Cultivate
                     }));
                 return;
             }
-            SingletonBehaviour<UIManager>.inst.OnOpen(UIType.UITip, UILayer.Centre, SingletonTemplate<ConfigManager>.inst.GetLanguage("NotGetWashBathThings"));
+            SingletonBehaviour<UIManager>.inst.OnOpen(UIType.UITip, UILayer.Top, SingletonTemplate<ConfigManager>.inst.GetLanguage("NotGetWashBathThings"));
         }
 
         /// <summary>
