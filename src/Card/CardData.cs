@@ -3,9 +3,9 @@ using System.Collections.Generic;
 namespace Card
 {
     /// <summary>
-    /// One card's saved state: its level (0 while locked) and the count gathered toward the next
-    /// level. A locked card needs unlockNeedValue to reach level 1; level n needs
-    /// levelUpNeedBaseValue + (n - 1) * levelUpNeedIncrement more to reach n + 1.
+    /// One card: the copies drawn in all (saved) give its level (0 while locked) and the count
+    /// gathered toward the next level. A locked card needs unlockNeedValue to reach level 1; level n
+    /// needs levelUpNeedBaseValue + (n - 1) * levelUpNeedIncrement more to reach n + 1.
     /// </summary>
     public class CardData
     {
@@ -30,7 +30,6 @@ namespace Card
         public string attribute_Consumer_2;
 
         private string DataKey_Number { get { return DataName.CardNumber + soleID; } }
-        private string DataKey_Level { get { return "CardLevel" + soleID; } }
 
         public ConfigCard GetConfigData { get { return ConfigCard.Tem(soleID); } }
 
@@ -53,12 +52,10 @@ namespace Card
             ResetData();
         }
 
-        /// <summary> Reloads level and count from the save. </summary>
+        /// <summary> Reloads the drawn copies from the save and works out level and count. </summary>
         public void ResetData()
         {
-            CurrentLevel = Load(DataKey_Level);
-            Number = Load(DataKey_Number);
-            FlushNeedValueList();
+            SetNumber(Load(DataKey_Number));
         }
 
         public int GetLevelUPNeedValue(int level)
@@ -69,25 +66,31 @@ namespace Card
 
         /// <summary>
         /// Adds drawn copies and carries the overflow into new levels; e.g. with 1 of 2 gathered
-        /// while locked, adding 3 gives level 1 with 2 gathered. The result is saved.
+        /// while locked and 5 needed at level 1, adding 3 gives level 1 with 2 gathered. The
+        /// drawn copies are saved.
         /// </summary>
         public void AddNumber(int number)
         {
-            ResetData();
+            int allNumber = Load(DataKey_Number);
+            SetNumber(allNumber);
             oldLevel = CurrentLevel;
             oldNumber = Number;
             getNumber = number;
 
-            Number += number;
+            SetNumber(allNumber + number);
+            isNewGet = oldLevel == 0 && CurrentLevel > 0;
+            DataManager.inst.SaveData(DataKey_Number, (allNumber + number).ToString());
+        }
+
+        private void SetNumber(int allNumber)
+        {
+            CurrentLevel = 0;
+            Number = allNumber;
             while (Number >= GetLevelUPNeedValue(CurrentLevel))
             {
                 Number -= GetLevelUPNeedValue(CurrentLevel);
                 CurrentLevel++;
             }
-            isNewGet = oldLevel == 0 && CurrentLevel > 0;
-
-            DataManager.inst.SaveData(DataKey_Level, CurrentLevel.ToString());
-            DataManager.inst.SaveData(DataKey_Number, Number.ToString());
             FlushNeedValueList();
         }
 
