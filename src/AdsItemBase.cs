@@ -350,12 +350,11 @@ public class AdsItemBase
                 SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_RefreshUI, null);
                 break;
             case AdsState.Active:
-                Active(activeTime);
+                Active(-activeTime);
                 break;
             case AdsState.CD:
-                // Note that the value passed here is what RefreshAdsState worked out (negative
-                // during CD), not the configured CD length.
-                Close(activeTime);
+                // RefreshAdsState gives the time left in the phase as a value of zero or less.
+                Close(-activeTime);
                 break;
         }
     }
@@ -373,6 +372,7 @@ public class AdsItemBase
                 activeTime = GetTimeDic[AdsState.Active];
             }
             activeDate = GameManager.inst.GetCurDateTime;
+            SingletonTemplate<DataManager>.inst.SaveData(GetLocalDataKey_ActiveDate, activeDate.ToString());
 
             //判断新手引导是否完成
             if (SingletonBehaviour<GuideManager>.inst.IsCompleteAllGuide)
@@ -381,6 +381,7 @@ public class AdsItemBase
                 SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_RefreshWatchNumer, null);
             }
             Active(activeTime);
+            callBack?.Invoke(null);
         }
 
         public virtual void Active(double activeTime)

@@ -194,6 +194,7 @@ public class AdsItem_GiftBag : AdsItemBase
             {
                 Debug.Log("生效时间已经达到上限，不再增加激活时长！");
             }
+            callBack?.Invoke(null);
         }
 
         public void OnAddNumber_WatchNumber()

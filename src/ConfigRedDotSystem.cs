@@ -51,6 +51,21 @@ public class ConfigRedDotSystem
         if (!msIsInit)
         {
             msIsInit = true;
+            ConfigRedDotSystem item;
+
+            item = new ConfigRedDotSystem();
+            item.key = "system:1";
+            item.soleID = "system:1";
+            item.systemType = "ChapterItemLevelUp";
+            item.targetValue = "Bottom/_UIMainGame/_Tsfm_Down/_Btn_OpenCultivateUI/_Img_Red_OpenCultivateUI";
+            msData.Add(item.key, item);
+
+            item = new ConfigRedDotSystem();
+            item.key = "system:2";
+            item.soleID = "system:2";
+            item.systemType = "ChapterUnlock";
+            item.targetValue = "Bottom/_UIMainGame/_Tsfm_Top/Container/Right/_Btn_LevelUp/_Img_Red_LevelUp";
+            msData.Add(item.key, item);
         }
         return msData;
     }

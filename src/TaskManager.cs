@@ -57,8 +57,7 @@ public class TaskManager : SingletonBehaviour<TaskManager>
 
     /// <summary>
     /// Caches the index for one chapter at a time and reloads it from saved data when the chapter
-    /// changes. With no saved value the index starts at 1. An unparsable saved value makes this
-    /// call return 1.
+    /// changes. With no saved value, or an unparsable one, the index starts at 1.
     /// </summary>
     public int GetCurTaskProgressIndex
     {
@@ -79,7 +78,7 @@ public class TaskManager : SingletonBehaviour<TaskManager>
                     if (!int.TryParse(dataValue, out curTaskProgressIndex.curTaskProgressIndex))
                     {
                         Debug.LogError("int<" + dataValue + "> 转化失败！");
-                        return 1;
+                        curTaskProgressIndex.curTaskProgressIndex = 1;
                     }
                 }
                 else

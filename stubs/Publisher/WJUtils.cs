@@ -1,4 +1,4 @@
-// Stand-in for the publisher SDK's utilities (not the real SDK): ads always ready and played at once, no device, no network.
+// Stand-in for the publisher SDK's utilities (not the real SDK): ads ready (unless a test turns them off) and played at once, no device, no network.
 using System;
 using System.Collections.Generic;
 
@@ -11,6 +11,18 @@ public static class WJUtils
     public static event Action<int> onAdsClick { add { } remove { } } // no ad is ever clicked here
     public static event Action onInterstitialStart;
     public static event Action onInterstitialStop;
+
+    // A new start of the program starts with no listeners on the SDK's events.
+    static WJUtils()
+    {
+        UnityEngine.Player.Resetting += () =>
+        {
+            OnGetFreeRewardVideoStart = null;
+            OnGetFreeRewardVideoClose = null;
+            onInterstitialStart = null;
+            onInterstitialStop = null;
+        };
+    }
 
     static readonly HashSet<string> unlockedKeys = new HashSet<string>();
     static readonly List<string> notifications = new List<string>();
@@ -25,7 +37,10 @@ public static class WJUtils
     public static void Start(string bundleId, string appKey, bool enable) { }
     public static void SetTorvilorNativeAndroidVersion(int version) { }
 
-    public static bool IsGetFreeRewardVideoReady(bool showTip, string key) => true;
+    /// <summary> Whether an ad is loaded; a test sets it false to see the game without one. </summary>
+    public static bool AdsReady { get; set; } = true;
+
+    public static bool IsGetFreeRewardVideoReady(bool showTip, string key) => AdsReady;
 
     public static void PlayGetFreeRewardVideo(string key, bool showTip)
     {
@@ -37,7 +52,7 @@ public static class WJUtils
 
     public static bool IsGetFreeUnlocked(string key) => unlockedKeys.Contains(key);
 
-    public static bool IsInterstitialReady() => true;
+    public static bool IsInterstitialReady() => AdsReady;
 
     public static void ShowInterstitial()
     {
