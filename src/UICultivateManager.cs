@@ -76,6 +76,7 @@ public class UICultivateManager : UIBase
     }
 
     List<UIContainersBase> containers;
+    string containersChapterID;
     /// <summary>
     /// Container classes are found by name: "UIContainers_" plus the enum name in namespace
     /// UICultivate, so adding a CultivateType value needs a class of that exact name.
@@ -175,6 +176,14 @@ public class UICultivateManager : UIBase
     /// </summary>
     public override void Open(object param)
     {
+        // The cells belong to the chapter they were built in; after a chapter switch they are
+        // built again from the new chapter's data.
+        if (containers != null && containersChapterID != SingletonBehaviour<ChapterManager>.inst.GetCurChapterID)
+        {
+            containers.ForEach(container => container.itemDatas?.ForEach(item => Destroy(item.info.transform.gameObject)));
+            containers = null;
+        }
+        containersChapterID = SingletonBehaviour<ChapterManager>.inst.GetCurChapterID;
         base.Open(param);
         CultivateType type = CultivateType.WashBathThings;
         OnFlush(type);

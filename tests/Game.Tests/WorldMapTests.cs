@@ -7,6 +7,7 @@ using Xunit;
 public class WorldMapTests
 {
     const string Map = "UICanvas/Centre/_UIWorldMap";
+    const string Cultivate = "UICanvas/Centre/_UICultivateManager";
     const string Enter = "_GO_Unlock_Mask/_GO_Btn_LoaaScene/_Btn_LoaaScene";
     const string Reward = "_GO_Unlock_Mask/Progress/_GO_Reward";
 
@@ -41,6 +42,8 @@ public class WorldMapTests
         Game.Boot();
         CompleteChapter1();
         GameObject chapter1Visitor = ConsumerManager.inst.transform.GetChild(0).gameObject;
+        Game.Click(Game.MainGame + "/_Tsfm_Down/_Btn_OpenCultivateUI");
+        Game.Click(Cultivate + "/_Tsfm_Window/Top/_Btn_Close");
         Assert.Equal(4, Item(1).parent.childCount);
         Assert.True(Item(3).Find("_GO_NotScene").gameObject.activeSelf);
 
@@ -54,6 +57,11 @@ public class WorldMapTests
         Assert.Equal("Lv.1", Game.Find<Text>(Game.MainGame + "/_Tsfm_Top/Container/Right/_Btn_LevelUp/_Text_TopRight_LevelNumber").text);
         Assert.True(chapter1Visitor == null);
         Game.RunUntil(() => Chapter(2).GetLevel == 2, 30);
+        Game.Click(Game.MainGame + "/_Tsfm_Down/_Btn_OpenCultivateUI");
+        Transform showers = Game.Find(Cultivate + "/_Tsfm_Window/Middle/_ScrollRect_MiddleScrollView/Viewport/Equipment").transform;
+        Game.Run(0.1f);
+        Assert.NotNull(showers.Find("device_2.1"));
+        Assert.Null(showers.Find("device_1.1"));
 
         Game.Restart();
         Assert.Equal("chapter:2", ChapterManager.inst.GetCurChapterID);
