@@ -22,7 +22,7 @@ public class CommonEnum
     public enum GameEvent { Refresh_Task_UI, Flush_Red_Dot_UI }
 
     /// <summary> The value is the attribute's uid ("1", "2", "101" ...). </summary>
-    public enum ChapterAttributeType { item1 = 1, item2 = 2, item101 = 101, item102 = 102, item103 = 103 }
+    public enum ChapterAttributeType { item1 = 1, item2 = 2, item3 = 3, item4 = 4, item5 = 5, item101 = 101, item102 = 102, item103 = 103 }
 
     public enum TypeName { ChapterAttribute }
 

@@ -10,8 +10,7 @@ namespace Chapter
         public Item3(string chapterID, Handler OnUpgrade)
         {
             mT_StatusRecordType = CommonEnum.MT_StatusRecordType.Default;
-            // CommonEnum.ChapterAttributeType 没有 item3，uid 即字典里的键 "3"
-            int _uid = 3;
+            int _uid = (int)CommonEnum.ChapterAttributeType.item3;
             string _configID = "item3";
             Init(_uid, chapterID, _configID, OnUpgrade);
         }
@@ -81,10 +80,7 @@ namespace Chapter
             }
         }
     }
-}
 
-namespace Chapter
-{
     /// <summary>
     /// 设备使用时间的加成（见 ChapterControl.GetOtherValue_UseDeviceTime）
     /// </summary>
@@ -93,7 +89,7 @@ namespace Chapter
         public Item4(string chapterID, Handler OnUpgrade)
         {
             mT_StatusRecordType = CommonEnum.MT_StatusRecordType.Default;
-            int _uid = 4;
+            int _uid = (int)CommonEnum.ChapterAttributeType.item4;
             string _configID = "item4";
             Init(_uid, chapterID, _configID, OnUpgrade);
         }
@@ -109,10 +105,7 @@ namespace Chapter
             SingletonBehaviour<ConsumerManager>.inst.SetUseDeviceTime(chapter.GetOtherValue_UseDeviceTime);
         }
     }
-}
 
-namespace Chapter
-{
     /// <summary>
     /// 贩卖机产出的加成（见 ChapterControl.GetVendingOtherValue）
     /// </summary>
@@ -121,7 +114,7 @@ namespace Chapter
         public Item5(string chapterID, Handler OnUpgrade)
         {
             mT_StatusRecordType = CommonEnum.MT_StatusRecordType.Default;
-            int _uid = 5;
+            int _uid = (int)CommonEnum.ChapterAttributeType.item5;
             string _configID = "item5";
             Init(_uid, chapterID, _configID, OnUpgrade);
         }
