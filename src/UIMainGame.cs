@@ -244,6 +244,7 @@ public class UIMainGame : UIBase
 
     internal void RefreshDataPlayerToken(object curToken)
     {
+        view._Text_TopLeftNumber.text = curToken.ToString();
     }
 
     #endregion
