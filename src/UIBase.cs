@@ -16,6 +16,7 @@ public class UIBase : MonoBehaviour
 
     public UIBase(GameObject go)
     {
+        Obj = go;
     }
     protected UIBase()
     {

@@ -53,6 +53,14 @@ public class UIMainGame : UIBase
 
         // 初始化为可创建角色的表现
         OnCanCreateActor();
+
+        // 广告入口: one offer for each ad item that the tips window has texts for
+        foreach (AdsType type in new[] { AdsType.DirectGetCoinOrToken, AdsType.SpeedUp, AdsType.ExpUp })
+        {
+            GameObject go = Instantiate(SingletonTemplate<LoadAssetManager>.inst.LoadPrefab("_ItemUIAds", LoadAssetManager.PrefabConfigDataType.UI), view._Tsfm_TopRightADs);
+            go.name = "AdsItem_" + type;
+            new UIAds(go, SingletonBehaviour<AdsManager>.inst.GetAdsControlDic[type]);
+        }
     }
 
     private void CommonOnClick()

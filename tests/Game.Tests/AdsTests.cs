@@ -17,51 +17,49 @@ public class AdsTests
 
     static decimal Coin => decimal.Parse(ChapterManager.inst.GetCurChapterControl.GetCoin);
 
+    const string Offers = Game.MainGame + "/_Tsfm_Top/_Tsfm_TopRightADs/AdsItem_";
+    const string Window = "UICanvas/Centre/_UIAdsTips/_Tsfm_Window";
+
+    /// <summary> Waits for the item's offer on the main screen and taps it, as the player does. </summary>
+    static void TapOffer(AdsType type, float within)
+    {
+        Game.RunUntil(() => Game.Find(Offers + type).activeSelf, within);
+        Game.Click(Offers + type + "/btnParent/_Btn_UIAds_Type1");
+    }
+
     [Fact]
-    public void AnAdItemGoesFromStartToShowActiveAndCoolDownAndKeepsItsPhaseAcrossARestart()
+    public void TheExpOfferDoublesExperienceWhileActiveAndKeepsItsPhaseAcrossARestart()
     {
         Game.Boot();
         AdsItemBase item = Item(AdsType.ExpUp);
         Assert.Equal(AdsState.Start, item.state);
-        Game.RunUntil(() => item.state == AdsState.Show, 60);
-
-        bool called = false;
-        item.OnActive(-1, _ => called = true);
-        Assert.True(called);
+        TapOffer(AdsType.ExpUp, 60);
+        Game.Click(Window + "/_Btn_BtnWatch");
         Assert.Equal(AdsState.Active, item.state);
+        Assert.False(Game.Find(Offers + "ExpUp").activeSelf);
+        ChapterControl chapter = ChapterManager.inst.GetCurChapterControl;
+        decimal exp = decimal.Parse(chapter.GetExp);
+        chapter.AddExp = "1";
+        Assert.Equal(exp + 2, decimal.Parse(chapter.GetExp));
 
         // Restarted with 10 of its 90 active seconds left: the rest runs, then the 90 s cool-down.
         item = RestartActivatedAgo(AdsType.ExpUp, 80);
         Assert.Equal(AdsState.Active, item.state);
         Game.RunUntil(() => item.state == AdsState.CD, 8);
+        chapter = ChapterManager.inst.GetCurChapterControl;
+        exp = decimal.Parse(chapter.GetExp);
+        chapter.AddExp = "1";
+        Assert.Equal(exp + 1, decimal.Parse(chapter.GetExp));
         Game.Run(85);
         Assert.Equal(AdsState.CD, item.state);
-        Game.RunUntil(() => item.state == AdsState.Show, 6);
+        Assert.False(Game.Find(Offers + "ExpUp").activeSelf);
+        TapOffer(AdsType.ExpUp, 6);
 
         // Restarted with 10 s of the cool-down left (the restart runs 3 s).
         item = RestartActivatedAgo(AdsType.ExpUp, 170);
         Game.Run(5);
         Assert.Equal(AdsState.CD, item.state);
         Game.RunUntil(() => item.state == AdsState.Show, 3);
-    }
-
-    [Fact]
-    public void ExpUpDoublesExperienceWhileActive()
-    {
-        Game.Boot();
-        ChapterControl chapter = ChapterManager.inst.GetCurChapterControl;
-        AdsItemBase item = Item(AdsType.ExpUp);
-        Game.RunUntil(() => item.state == AdsState.Show, 60);
-
-        item.OnActive(-1, null);
-        decimal exp = decimal.Parse(chapter.GetExp);
-        chapter.AddExp = "1";
-        Assert.Equal(exp + 2, decimal.Parse(chapter.GetExp));
-
-        item.OnClose();
-        exp = decimal.Parse(chapter.GetExp);
-        chapter.AddExp = "1";
-        Assert.Equal(exp + 1, decimal.Parse(chapter.GetExp));
     }
 
     /// <summary> The speed-up effects and emojis shown over the devices. </summary>
@@ -83,11 +81,11 @@ public class AdsTests
     {
         Game.Boot();
         AdsItemBase item = Item(AdsType.SpeedUp);
-        Game.RunUntil(() => item.state == AdsState.Show, 60);
+        TapOffer(AdsType.SpeedUp, 60);
         Assert.Equal(0, ShownOverDevices("effect_TouchSpeedUp"));
 
         // A device shows them once a visitor is using it.
-        item.OnActive(-1, null);
+        Game.Click(Window + "/_Btn_BtnWatch");
         Game.RunUntil(() => ShownOverDevices("effect_TouchSpeedUp") > 0 && ShownOverDevices("device") > 0, 20);
 
         Game.RunUntil(() => item.state == AdsState.CD, 90);
@@ -121,53 +119,60 @@ public class AdsTests
     }
 
     [Fact]
-    public void TheCoinOfferShowsItsRewardInTheTipsWindowAndWatchingPaysIt()
+    public void TheCoinOfferShowsItsRewardAndWatchingPaysItOnceWhileTheOthersCloseUnwatched()
     {
         Game.Boot();
         var item = (AdsItem_DirectGetCoinOrToken)Item(AdsType.DirectGetCoinOrToken);
-        Game.RunUntil(() => item.state == AdsState.Show, 30);
+        Assert.False(Game.Find(Offers + "DirectGetCoinOrToken").activeSelf);
+        TapOffer(AdsType.DirectGetCoinOrToken, 30);
         decimal reward = decimal.Parse(ChapterManager.inst.GetCurChapterControl.GetOutput) * 300;
-        Assert.Equal(reward.ToString(), item.GetRewardValue);
+        Assert.Equal(ConfigManager.inst.GetLanguage("58"), Game.Find<Text>(Window + "/_Text_Title").text);
+        Assert.Equal(ConfigManager.inst.GetLanguage("55"), Game.Find<Text>(Window + "/_Text_AdsContent").text);
+        Assert.Equal("icon_guanggao1", Game.Find<Image>(Window + "/_Img_ContentIcon").sprite.name);
+        Assert.Equal("icon_jinbi", Game.Find<Image>(Window + "/Container/_Tsfm_AdsItem1/GameObject/_Img_GetTypeIcon").sprite.name);
+        Assert.Equal(ConfigManager.inst.GetLanguage("64"), Game.Find<Text>(Window + "/Container/_Tsfm_AdsItem1/_Text_GetTypeName_AdsItem1").text);
+        Assert.Equal(reward.ToString(), Game.Find<Text>(Window + "/Container/_Tsfm_AdsItem1/GameObject/_Text_GetValue_AdsItem1").text);
+        Assert.False(Game.Find(Window + "/Container/_Tsfm_AdsItem2").activeSelf);
 
-        // Opened as an offer's caller opens it: Watch plays the video, which activates the offer.
-        bool closed = false;
-        var info = new UIAdsTipsInfo(AdsType.DirectGetCoinOrToken,
-            _ => AuAdsManager.inst.PlayAdsRewardVideo("DirectGetCoinOrToken", AuAdsManager.AdsType.DirectGetCoin,
-                __ => item.OnActive(-1, ___ => UIManager.inst.OnClose(UIType.UIAdsTips))),
-            _ => closed = true, item.GetCurRewardIconName, item.GetCurMoneyName, null, item.GetRewardValue);
-        UIManager.inst.OnOpen(UIType.UIAdsTips, UILayer.Centre, info);
-        const string window = "UICanvas/Centre/_UIAdsTips/_Tsfm_Window";
-        Assert.Equal(ConfigManager.inst.GetLanguage("58"), Game.Find<Text>(window + "/_Text_Title").text);
-        Assert.Equal(ConfigManager.inst.GetLanguage("55"), Game.Find<Text>(window + "/_Text_AdsContent").text);
-        Assert.Equal("icon_guanggao1", Game.Find<Image>(window + "/_Img_ContentIcon").sprite.name);
-        Assert.Equal("icon_jinbi", Game.Find<Image>(window + "/Container/_Tsfm_AdsItem1/GameObject/_Img_GetTypeIcon").sprite.name);
-        Assert.Equal(ConfigManager.inst.GetLanguage("64"), Game.Find<Text>(window + "/Container/_Tsfm_AdsItem1/_Text_GetTypeName_AdsItem1").text);
-        Assert.Equal(reward.ToString(), Game.Find<Text>(window + "/Container/_Tsfm_AdsItem1/GameObject/_Text_GetValue_AdsItem1").text);
-        Assert.False(Game.Find(window + "/Container/_Tsfm_AdsItem2").activeSelf);
-
+        // With no video loaded the player gets the tip and nothing is paid.
         decimal coin = Coin;
-        Game.Click(window + "/_Btn_BtnWatch");
+        WJUtils.AdsReady = false;
+        try
+        {
+            Game.Click(Window + "/_Btn_BtnWatch");
+            Assert.True(Game.Find("UICanvas/Top/_UITip").activeSelf);
+            Assert.Equal(ConfigManager.inst.GetLanguage("62"), Game.Find<Text>("UICanvas/Top/_UITip/_Tsfm_Window/_Text_Content").text);
+            Assert.Equal(coin, Coin);
+            Assert.Equal(AdsState.Show, item.state);
+        }
+        finally
+        {
+            WJUtils.AdsReady = true;
+        }
+
+        Game.Click(Window + "/_Btn_BtnWatch");
         Assert.Equal(coin + reward, Coin);
         Game.Run(0.5f);
         Assert.False(Game.Find("UICanvas/Centre/_UIAdsTips").activeSelf);
-        Assert.False(closed);
-        Game.RunUntil(() => item.state == AdsState.CD, 1);
+        Assert.Equal(AdsState.CD, item.state);
+        Assert.False(Game.Find(Offers + "DirectGetCoinOrToken").activeSelf);
+        Game.Run(55);
+        Assert.False(Game.Find(Offers + "DirectGetCoinOrToken").activeSelf);
+        TapOffer(AdsType.DirectGetCoinOrToken, 6);
+        Game.Click(Window + "/_Btn_Back");
 
         // The speed-up offer shows its duration instead; Cancel and Back close without watching.
-        info = new UIAdsTipsInfo(AdsType.SpeedUp, _ => Assert.Fail("watched"), _ => closed = true, null, null, "90");
-        UIManager.inst.OnOpen(UIType.UIAdsTips, UILayer.Centre, info);
-        Assert.True(Game.Find(window + "/Container/_Tsfm_AdsItem2").activeSelf);
-        Assert.Equal(string.Format(ConfigManager.inst.GetLanguage("65"), "90"), Game.Find<Text>(window + "/Container/_Tsfm_AdsItem2/_Text_GetTypeValue_AdsItem2").text);
-        Game.Click(window + "/_Btn_Cancel");
+        TapOffer(AdsType.SpeedUp, 1);
+        Assert.True(Game.Find(Window + "/Container/_Tsfm_AdsItem2").activeSelf);
+        Assert.Equal(string.Format(ConfigManager.inst.GetLanguage("65"), "90"), Game.Find<Text>(Window + "/Container/_Tsfm_AdsItem2/_Text_GetTypeValue_AdsItem2").text);
+        Game.Click(Window + "/_Btn_Cancel");
         Game.Run(0.5f);
-        Assert.True(closed);
         Assert.False(Game.Find("UICanvas/Centre/_UIAdsTips").activeSelf);
-        closed = false;
-        UIManager.inst.OnOpen(UIType.UIAdsTips, UILayer.Centre, info);
-        Game.Click(window + "/_Btn_Back");
+        TapOffer(AdsType.SpeedUp, 0);
+        Game.Click(Window + "/_Btn_Back");
         Game.Run(0.5f);
-        Assert.True(closed);
         Assert.False(Game.Find("UICanvas/Centre/_UIAdsTips").activeSelf);
+        Assert.Equal(AdsState.Show, Item(AdsType.SpeedUp).state);
     }
 
     [Fact]
@@ -192,18 +197,5 @@ public class AdsTests
         Game.Restart();
         Assert.Equal(1, AuAdsManager.inst.GetWatchAdsTotalNumber);
         Assert.True(AuAdsManager.inst.PlayAdsInterstitial(AuAdsManager.AdsType.Interstitial_Achievement));
-
-        // With no ad loaded the player gets the tip instead.
-        WJUtils.AdsReady = false;
-        try
-        {
-            Assert.False(AuAdsManager.inst.PlayAdsRewardVideo("test", AuAdsManager.AdsType.SpeedUp));
-            Assert.True(Game.Find("UICanvas/Top/_UITip").activeSelf);
-            Assert.Equal(ConfigManager.inst.GetLanguage("62"), Game.Find<Text>("UICanvas/Top/_UITip/_Tsfm_Window/_Text_Content").text);
-        }
-        finally
-        {
-            WJUtils.AdsReady = true;
-        }
     }
 }
