@@ -118,11 +118,13 @@ namespace Cultivate
 
             this.isDefaultUnlock = isDefaultUnlock;
 
-            // The scene device is unlocked whenever the item is, by default now or from saved data.
+            // The scene device is unlocked whenever the item is, by default now or from saved data,
+            // and shows the model of the item's level.
             bool lastDefaultUnlock = InitUnlock(isDefaultUnlock, 1);
             if (GetIsUnlock)
             {
                 SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.UnlockDevice(this.soleID);
+                SingletonTemplate<ChargesManager>.inst.OnUpgradeDevice(name, GetModelName);
             }
         }
 

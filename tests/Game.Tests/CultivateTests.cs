@@ -111,7 +111,7 @@ public class CultivateTests
     }
 
     [Fact]
-    public void AShowerUnlocksAndUpgradesToTheModelOfItsLevel()
+    public void AShowerUnlocksAndUpgradesToTheModelOfItsLevelAndKeepsItAfterARestart()
     {
         Game.Boot();
         Chapter.AddCoin = "5000";
@@ -135,6 +135,13 @@ public class CultivateTests
         Assert.Equal("300", Text(Action + "/Equipment/BtnValue"));
         Game.Run(1);
         DeviceCompent models = shower.GetTransform.GetComponentInChildren<DeviceCompent>(true);
+        Assert.True(models.GetModel("PS_BoothWashe2_1").activeSelf);
+        Assert.False(models.GetModel("PS_BoothWashe1_1").activeSelf);
+
+        // Re-registered at start with the model of its saved level.
+        Game.Restart();
+        Assert.True(ChargesManager.inst.GetChargesControl("chapter:1", "device_1.3", out shower));
+        models = shower.GetTransform.GetComponentInChildren<DeviceCompent>(true);
         Assert.True(models.GetModel("PS_BoothWashe2_1").activeSelf);
         Assert.False(models.GetModel("PS_BoothWashe1_1").activeSelf);
     }
