@@ -114,8 +114,10 @@ public class ConsumerManager : SingletonBehaviour<ConsumerManager>
     {
         if (curChapterID != chapterID)
         {
-            foreach (var item in consumerControlDic.Values)
+            // 先结束当前状态（停掉它的定时器），再杀掉学员；结束状态可能把它移出字典
+            foreach (var item in consumerControlDic.Values.ToList())
             {
+                item.CurState?.Exit();
                 item.Kill();
             }
             consumerControlDic.Clear();

@@ -68,6 +68,18 @@ public class WorldMapTests
     }
 
     [Fact]
+    public void SwitchingChapterWhileAVisitorStartsAWorkoutLeavesTheTimersRunning()
+    {
+        Game.Boot();
+        CompleteChapter1();
+        Game.RunUntil(() => TimeHelper.inst.GetTimers.Exists(timer => timer.Key.EndsWith("Upload") && timer.IsPlayTime), 10);
+
+        Click(Item(1), "_GO_NotUnlock/_Btn_Unlock");
+        Assert.Equal("chapter:2", ChapterManager.inst.GetCurChapterID);
+        Game.RunUntil(() => Chapter(2).GetLevel == 2, 30);
+    }
+
+    [Fact]
     public void TheCompletionRewardIsPaidOnce()
     {
         Game.Boot();
