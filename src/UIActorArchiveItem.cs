@@ -26,6 +26,7 @@ public class UIActorArchiveItem
 
     private void OnClick()
     {
+        SingletonBehaviour<UIManager>.inst.OnOpen(UIType.UIActorSingleShow, UILayer.Centre, consumerItem);
     }
 
     /// <summary>

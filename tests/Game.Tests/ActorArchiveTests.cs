@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -9,7 +10,7 @@ public class ActorArchiveTests
     const string Single = "UICanvas/Centre/_UIActorSingleShow";
 
     [Fact]
-    public void TheArchiveListsTheVisitorTypesWithNameAndLevelFreshOnEachOpen()
+    public void TheArchiveListsTheVisitorTypesWithNameAndLevelFreshOnEachOpenAndARowOpensItsVisitor()
     {
         Game.Boot();
         var visitors = ConsumerManager.inst.GetControlAttributes.ToList();
@@ -27,16 +28,11 @@ public class ActorArchiveTests
         visitors[0].Upgrade(visitors[0].GetLevel + 1);
         UIManager.inst.OnOpen(UIType.UIActorArchive, UILayer.Centre);
         Assert.Equal(visitors[0].GetLevel.ToString(), level.text);
-    }
 
-    [Fact]
-    public void TheSingleViewShowsTheVisitorsName()
-    {
-        Game.Boot();
-        UIManager.inst.OnOpen(UIType.UIActorSingleShow, UILayer.Centre, ConsumerManager.inst.GetControlAttributes.First());
+        // A row's tap opens the single view of its visitor.
+        Assert.True(EventSystem.Click(rows.GetChild(1).Find("_Btn_OnClick").gameObject));
         Game.Run(0.5f);
-
-        Assert.Equal("City boy", Game.Find<Text>(Single + "/_Tsfm_Centre/Top/_Text_ActorName").text);
+        Assert.Equal(visitors[1].GetName, Game.Find<Text>(Single + "/_Tsfm_Centre/Top/_Text_ActorName").text);
         Game.Click(Single + "/_Tsfm_Top/_Btn_Close");
         Assert.False(Game.Find(Single).activeSelf);
     }
