@@ -30,8 +30,6 @@ public static class WJUtils
     public static int RewardVideosShown { get; private set; }
     public static int InterstitialsShown { get; private set; }
     public static IReadOnlyList<string> LocalNotifications => notifications;
-    public static int LastImpactFeedback { get; private set; }
-    public static int ImpactFeedbackCount { get; private set; }
     public static Action_Void? LastAction { get; private set; }
 
     public static void Start(string bundleId, string appKey, bool enable) { }
@@ -70,11 +68,7 @@ public static class WJUtils
         notifications.Add(fourthDay);
     }
 
-    public static void PlayUIImpactFeedback(int type)
-    {
-        LastImpactFeedback = type;
-        ImpactFeedbackCount++;
-    }
+    public static void PlayUIImpactFeedback(int type) { }
 
     public static bool IsIPhone() => false;
     public static string GetChannelName() => "default";

@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.SceneManagement (not the real library): empty scenes that hold root objects; loading is deferred to the frame's end.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 namespace UnityEngine.SceneManagement
@@ -10,7 +9,6 @@ namespace UnityEngine.SceneManagement
     {
         internal readonly string name;
         internal readonly List<GameObject> roots = new List<GameObject>();
-        internal bool loaded = true;
         internal SceneData(string name) { this.name = name; }
     }
 
@@ -19,14 +17,11 @@ namespace UnityEngine.SceneManagement
         readonly SceneData data;
         internal Scene(SceneData data) { this.data = data; }
         public string name => data?.name;
-        public bool IsValid() => data != null && data.loaded;
-        public GameObject[] GetRootGameObjects() => data?.roots.Where(g => g).ToArray() ?? new GameObject[0];
     }
 
     public static class SceneManager
     {
         public static event Action<Scene, Scene> activeSceneChanged;
-        public static Scene GetActiveScene() => new Scene(Player.activeScene);
         public static void LoadScene(string sceneName) => Player.sceneToLoad = sceneName;
 
         internal static void Clear() => activeSceneChanged = null;

@@ -11,7 +11,7 @@ namespace UnityEngine.UI
 
         public virtual Color color { get { return m_Color; } set { m_Color = value; } }
         public virtual Material material { get { return m_Material; } set { m_Material = value; } }
-        public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
+        public Canvas canvas { get { return gameObject.GetComponentInParent<Canvas>(); } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
 
         /// <summary>No mesh is built here, so there is nothing to rebuild.</summary>

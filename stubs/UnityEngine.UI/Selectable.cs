@@ -16,7 +16,6 @@ namespace UnityEngine.UI
 
         public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
         public Transition transition { get { return m_Transition; } set { m_Transition = value; } }
-        public Graphic targetGraphic { get { return m_TargetGraphic; } set { m_TargetGraphic = value; } }
         public Image image { get { return m_TargetGraphic as Image; } set { m_TargetGraphic = value; } }
 
         public virtual bool IsInteractable() { return m_Interactable; }
@@ -51,12 +50,6 @@ namespace UnityEngine.UI
 
         public bool isOn { get { return m_IsOn; } set { Set(value); } }
 
-        public ToggleGroup group
-        {
-            get { return m_Group; }
-            set { m_Group?.Unregister(this); m_Group = value; if (IsActive()) m_Group?.Register(this); }
-        }
-
         protected override void OnEnable() { base.OnEnable(); m_Group?.Register(this); }
         protected override void OnDisable() { m_Group?.Unregister(this); base.OnDisable(); }
 
@@ -71,15 +64,14 @@ namespace UnityEngine.UI
         public virtual void OnPointerClick(PointerEventData eventData)
         {
             if (!IsActive() || !IsInteractable()) return;
-            if (m_IsOn && m_Group != null && !m_Group.allowSwitchOff) return;
+            if (m_IsOn && m_Group != null) return;
             Set(!m_IsOn);
         }
     }
 
-    /// <summary>At most one of its toggles is on: turning one on turns the others off.</summary>
+    /// <summary>At most one of its toggles is on: turning one on turns the others off, and the one on stays on.</summary>
     public class ToggleGroup : UIBehaviour
     {
-        public bool allowSwitchOff;
         readonly List<Toggle> toggles = new List<Toggle>();
 
         internal void Register(Toggle toggle) { if (!toggles.Contains(toggle)) toggles.Add(toggle); }

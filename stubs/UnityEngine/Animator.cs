@@ -14,19 +14,14 @@ namespace UnityEngine
     public struct AnimatorStateInfo
     {
         int shortHash, pathHash;
-        float time;
 
-        internal AnimatorStateInfo(string state, float normalizedTime)
+        internal AnimatorStateInfo(string state)
         {
             shortHash = Animator.StringToHash(state);
             pathHash = Animator.StringToHash("Base Layer." + state);
-            time = normalizedTime;
         }
 
         public int fullPathHash { get { return pathHash; } }
-        public int shortNameHash { get { return shortHash; } }
-        /// <summary>A state plays one second a loop, so this counts the seconds since it began.</summary>
-        public float normalizedTime { get { return time; } }
         public bool IsName(string name) { int h = Animator.StringToHash(name); return h == shortHash || h == pathHash; }
         /// <summary>A state's tag is its name.</summary>
         public bool IsTag(string tag) { return Animator.StringToHash(tag) == shortHash; }
@@ -45,10 +40,9 @@ namespace UnityEngine
         readonly List<AnimatorControllerParameter> parameterList = new List<AnimatorControllerParameter>();
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         string state = "";
-        float stateTime, stamp;
 
         public RuntimeAnimatorController runtimeAnimatorController { get { return m_Controller; } set { m_Controller = value; } }
-        public float speed { get { return m_Speed; } set { Fold(); m_Speed = value; } }
+        public float speed { get { return m_Speed; } set { m_Speed = value; } }
         public AnimatorControllerParameter[] parameters { get { return parameterList.ToArray(); } }
 
         public static int StringToHash(string name)
@@ -59,20 +53,16 @@ namespace UnityEngine
             return (int)h;
         }
 
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { Fold(); return new AnimatorStateInfo(state, stateTime); }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(state); }
 
         public void SetTrigger(string name) { Set(name, AnimatorControllerParameterType.Trigger, false); Play(name); }
         public void ResetTrigger(string name) { Set(name, AnimatorControllerParameterType.Trigger, false); }
-        public void SetBool(string name, bool value) { Set(name, AnimatorControllerParameterType.Bool, value); }
         public bool GetBool(string name) { return values.TryGetValue(name, out var v) && v is bool b && b; }
         public void SetFloat(string name, float value) { Set(name, AnimatorControllerParameterType.Float, value); }
-        public float GetFloat(string name) { return values.TryGetValue(name, out var v) && v is float f ? f : 0f; }
 
         public void Play(string stateName, int layer = -1, float normalizedTime = 0f)
         {
             state = stateName ?? "";
-            stateTime = normalizedTime;
-            stamp = Time.time;
         }
 
         public void Play(int stateNameHash, int layer, float normalizedTime)
@@ -87,13 +77,6 @@ namespace UnityEngine
         {
             if (!values.ContainsKey(name)) parameterList.Add(new AnimatorControllerParameter { name = name, type = type });
             values[name] = value;
-        }
-
-        // The state's time advances with Time.time at the current speed while the animator is enabled.
-        void Fold()
-        {
-            if (enabled) stateTime += (Time.time - stamp) * m_Speed;
-            stamp = Time.time;
         }
     }
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
     }
 
     public class Behaviour : Component
@@ -52,10 +51,7 @@ namespace UnityEngine
             return c;
         }
 
-        public void StopCoroutine(Coroutine routine) => routine?.Stop();
-        public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in routines.ToArray()) if (c.root == routine) c.Stop(); }
-        public void StopAllCoroutines() { foreach (Coroutine c in routines.ToArray()) c.Stop(); }
-
-        public static void print(object message) => Debug.Log(message);
+        // The player stops them when the behaviour is disabled or its object deactivated.
+        internal void StopAllCoroutines() { foreach (Coroutine c in routines.ToArray()) c.Stop(); }
     }
 }

@@ -24,24 +24,6 @@ namespace UnityEngine
         public virtual void Reset() { }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float wait;
-        float until = -1;
-        public WaitForSecondsRealtime(float time) { wait = time; }
-        public override bool keepWaiting
-        {
-            get { if (until < 0) until = Time.realtimeSinceStartup + wait; return Time.realtimeSinceStartup < until; }
-        }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => !predicate();
-    }
-
     public sealed class WaitWhile : CustomYieldInstruction
     {
         readonly Func<bool> predicate;
@@ -52,7 +34,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator root;
         internal bool done;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         object wait;
@@ -62,7 +43,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator root)
         {
             this.owner = owner;
-            this.root = root;
             stack.Push(root);
         }
 

@@ -74,7 +74,7 @@ namespace UnityEngine
                 foreach (T t in child.gameObject.InChildren<T>(includeInactive)) yield return t;
         }
 
-        public T GetComponentInParent<T>()
+        internal T GetComponentInParent<T>()
         {
             for (Transform t = transform; t != null; t = t.parentT)
                 if (t.gameObject.activeInHierarchy && t.gameObject.GetComponent<T>() is T found) return found;

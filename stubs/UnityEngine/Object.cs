@@ -13,7 +13,6 @@ namespace UnityEngine
         internal virtual string GetName() => objectName;
         internal virtual void SetName(string value) => objectName = value;
 
-        public int GetInstanceID() => RuntimeHelpers.GetHashCode(this);
         public override string ToString() => name + " (" + GetType().FullName + ")";
         public override bool Equals(object other) => other is Object o ? this == o : other == null && IsNull(this);
         public override int GetHashCode() => RuntimeHelpers.GetHashCode(this);
@@ -39,7 +38,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float t) { if (obj) Player.destroyQueue.Add((obj, Time.now + t)); }
-        public static void DestroyImmediate(Object obj) => Player.DestroyNow(obj);
 
         public static void DontDestroyOnLoad(Object target)
         {

@@ -76,7 +76,6 @@ namespace UnityEngine
         }
 
         public static void SendFocus(bool focus) => Broadcast("OnApplicationFocus", focus);
-        public static void SendPause(bool pause) => Broadcast("OnApplicationPause", pause);
         public static void SendQuit()
         {
             foreach (Component c in awake.ToArray()) if (c.onEnabled) Send(c, "OnApplicationQuit");
@@ -183,7 +182,6 @@ namespace UnityEngine
         {
             SceneData old = activeScene;
             foreach (GameObject g in old.roots.ToArray()) DestroyNow(g);
-            old.loaded = false;
             activeScene = new SceneData(sceneToLoad);
             sceneToLoad = null;
             SceneManager.RaiseActiveSceneChanged(new Scene(old), new Scene(activeScene));

@@ -9,29 +9,22 @@ namespace UnityEngine
 {
     public static class Time
     {
-        internal static double now, unscaled;
+        internal static double now;
         public static float time => (float)now;
         public static float deltaTime { get; private set; }
-        public static float unscaledTime => (float)unscaled;
-        public static float unscaledDeltaTime { get; private set; }
-        public static float realtimeSinceStartup => (float)unscaled;
-        public static float timeScale { get; set; } = 1;
         public static int frameCount { get; private set; }
 
         internal static void Advance(float dt)
         {
-            unscaledDeltaTime = dt;
-            unscaled += dt;
-            deltaTime = dt * timeScale;
+            deltaTime = dt;
             now += deltaTime;
             frameCount++;
         }
 
         internal static void Reset()
         {
-            now = unscaled = 0;
-            deltaTime = unscaledDeltaTime = 0;
-            timeScale = 1;
+            now = 0;
+            deltaTime = 0;
             frameCount = 0;
         }
     }
@@ -75,11 +68,8 @@ namespace UnityEngine
         internal static void Drop() => data = null;
 
         public static string GetString(string key, string defaultValue = "") => Data.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
-        public static int GetInt(string key, int defaultValue = 0) => Data.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0) => Data.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
         public static void SetString(string key, string value) => Data[key] = value;
         public static void SetInt(string key, int value) => Data[key] = value;
-        public static void SetFloat(string key, float value) => Data[key] = value;
         public static bool HasKey(string key) => Data.ContainsKey(key);
         public static void DeleteKey(string key) => Data.Remove(key);
         public static void DeleteAll() => Data.Clear();
@@ -93,15 +83,12 @@ namespace UnityEngine
 
     public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum RuntimePlatform { WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
     public static class Application
     {
         public static string persistentDataPath => Player.DataPath;
         public static SystemLanguage systemLanguage => SystemLanguage.English;
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static bool isEditor => false;
         public static void Quit() => Player.QuitRequested = true;
         public static void OpenURL(string url) => Console.WriteLine("OpenURL " + url);
     }
@@ -128,13 +115,13 @@ namespace UnityEngine
     {
         internal static HashSet<KeyCode> pressed = new HashSet<KeyCode>();
         internal static Touch[] pendingTouches;
-        static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), lastDown = new HashSet<KeyCode>();
+        static HashSet<KeyCode> up = new HashSet<KeyCode>(), lastDown = new HashSet<KeyCode>();
         static Touch[] current = new Touch[0];
 
         internal static void BeginFrame()
         {
             up = lastDown;
-            down = lastDown = pressed;
+            lastDown = pressed;
             pressed = new HashSet<KeyCode>();
             current = pendingTouches ?? new Touch[0];
             pendingTouches = null;
@@ -150,16 +137,12 @@ namespace UnityEngine
 
         internal static void EndFrame()
         {
-            down = new HashSet<KeyCode>();
             up = new HashSet<KeyCode>();
             current = new Touch[0];
         }
 
-        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-        public static bool GetKey(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
         public static int touchCount => current.Length;
         public static Touch GetTouch(int index) => current[index];
-        public static Touch[] touches => (Touch[])current.Clone();
     }
 }

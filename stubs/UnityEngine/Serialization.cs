@@ -191,7 +191,6 @@ namespace UnityEngine
             var go = new GameObject((string)j["name"] ?? "GameObject", (SceneData)null);
             if (parent != null) go.transform.Link(parent);
             go.SetActive((bool?)j["active"] ?? true);
-            go.layer = (int?)j["layer"] ?? 0;
             if (j["components"] is JObject components)
                 foreach (JProperty p in components.Properties())
                 {
@@ -203,9 +202,7 @@ namespace UnityEngine
                 }
             Transform tr = go.transform;
             if (j["localPosition"] != null) tr.localPosition = j["localPosition"].ToObject<Vector3>(json);
-            if (j["position"] != null) tr.position = j["position"].ToObject<Vector3>(json);
             if (j["localEulerAngles"] != null) tr.localEulerAngles = j["localEulerAngles"].ToObject<Vector3>(json);
-            if (j["localScale"] != null) tr.localScale = j["localScale"].ToObject<Vector3>(json);
             if (j["children"] is JArray children)
                 foreach (JObject child in children) Build(child, tr, pending);
             return go;

@@ -18,7 +18,7 @@ namespace UnityEngine
         public Vector3 localPosition { get => lp; set => lp = value; }
         public Quaternion localRotation { get => lr; set => lr = value.Normalized(); }
         public Vector3 localScale { get => ls; set => ls = value; }
-        public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
+        public Vector3 localEulerAngles { set => lr = Quaternion.Euler(value); }
 
         public Vector3 position
         {
@@ -30,7 +30,6 @@ namespace UnityEngine
             get => parentT == null ? lr : parentT.rotation * lr;
             set => lr = (parentT == null ? value.Normalized() : Quaternion.Inverse(parentT.rotation) * value.Normalized()).Normalized();
         }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls);
 
         public Vector3 up => rotation * Vector3.up;
@@ -49,7 +48,6 @@ namespace UnityEngine
         }
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
         public Transform parent { get => parentT; set => SetParent(value); }
         public Transform root { get { Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
@@ -111,8 +109,6 @@ namespace UnityEngine
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
-        public Rect rect => new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y);
 
         // Takes the place of an object's plain Transform, as adding a RectTransform does in Unity.
         internal RectTransform Replace(Transform old)
@@ -135,7 +131,7 @@ namespace UnityEngine
             if (src is RectTransform r)
             {
                 anchoredPosition = r.anchoredPosition; sizeDelta = r.sizeDelta;
-                anchorMin = r.anchorMin; anchorMax = r.anchorMax; pivot = r.pivot;
+                anchorMin = r.anchorMin; anchorMax = r.anchorMax;
             }
         }
     }
