@@ -67,8 +67,9 @@ namespace Consumer
         }
 
         /// <summary>
-        /// Repeats the Enter decision from the visitor's current position: reserve an idle device
-        /// and walk to the door, or queue if none is free.
+        /// Releases the device reserved on Enter, then repeats the Enter decision from the
+        /// visitor's current position: reserve an idle device (it may be the same one) and walk to
+        /// the door, or queue if none is free.
         /// </summary>
         public override void ResetTargetPosition()
         {

@@ -310,9 +310,9 @@ namespace Cultivate
             {
                 if (cInfo.decorationDatas != null && cInfo.decorationDatas.Count > 0)
                 {
-                    // Decorations are matched by soleID against the id field of the decoration
+                    // Decorations are matched by soleID against the name field of the decoration
                     // data in the current chapter's model config.
-                    data = cInfo.decorationDatas.Find(value => value.id == soleID);
+                    data = cInfo.decorationDatas.Find(value => value.name == soleID);
                 }
             }
             if (data == null)

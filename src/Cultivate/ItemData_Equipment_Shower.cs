@@ -120,7 +120,7 @@ namespace Cultivate
 
             // The scene device is unlocked whenever the item is, by default now or from saved data,
             // and shows the model of the item's level.
-            bool lastDefaultUnlock = InitUnlock(isDefaultUnlock, 1);
+            InitUnlock(isDefaultUnlock, 1);
             if (GetIsUnlock)
             {
                 SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.UnlockDevice(this.soleID);
