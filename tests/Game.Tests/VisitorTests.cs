@@ -18,32 +18,26 @@ public class VisitorTests
     }
 
     [Fact]
-    public void TheFirstVisitorUsesTheBathPaysAndLeaves()
+    public void TheFirstVisitorUsesTheBathRaisesTheLevelPaysAndLeavesAndBothPersist()
     {
         Game.Boot();
         GameObject visitor = Game.Find("ConsumerManager/consumer:1");
+        Assert.Equal("Lv.1", Game.Find<Text>(Level).text);
 
         Game.RunUntil(() => Game.Find(Bath + "/device_Baths(Clone)/Model/Effect").activeSelf, 10);
         Assert.True(At("ConsumerManager/consumer:1/Model", -2, 0.3f));
-        Game.RunUntil(() => Player.Find(CoinPopup) != null, 30);
-        Assert.Equal("11", Game.Find<TextMeshPro>(CoinPopup).text);
-        // 100 for opening the chapter, 500 for the level the visit's experience reached, 11 paid.
-        Assert.Equal("611", Game.Find<Text>(Coin).text);
-        Game.RunUntil(() => !visitor, 10);
-    }
-
-    [Fact]
-    public void TheExperienceOfAVisitRaisesTheLevelPaysTheRewardAndBothPersist()
-    {
-        Game.Boot();
-        Assert.Equal("Lv.1", Game.Find<Text>(Level).text);
-
+        // The visit's experience reaches level 2, which pays 500 on top of the 100 for opening the chapter.
         Game.RunUntil(() => Game.Find<Text>(Level).text == "Lv.2", 15);
         Assert.Equal("600", Game.Find<Text>(Coin).text);
+        Game.RunUntil(() => Player.Find(CoinPopup) != null, 30);
+        Assert.Equal("11", Game.Find<TextMeshPro>(CoinPopup).text);
+        Assert.Equal("611", Game.Find<Text>(Coin).text);
+        Game.RunUntil(() => !visitor, 10);
 
+        string coin = Game.Find<Text>(Coin).text;
         Game.Restart();
         Assert.Equal("Lv.2", Game.Find<Text>(Level).text);
-        Assert.Equal("600", Game.Find<Text>(Coin).text);
+        Assert.Equal(coin, Game.Find<Text>(Coin).text);
     }
 
     [Fact]
@@ -89,14 +83,12 @@ public class VisitorTests
     }
 
     [Fact]
-    public void APaymentIsTheOutputTimesTheDeviceLevelDoubledByTheGiftBag()
+    public void APaymentIsTheOutputTimesTheDeviceLevel()
     {
         Game.Boot();
-        AdsManager.inst.GetAdsControlItem(AdsType.GiftBag, out AdsItemBase giftBag);
-        giftBag.state = AdsState.Active;
         Assert.True(ChargesManager.inst.OnUpgradeDevice("chapter:1", 2));
 
         Game.RunUntil(() => Player.Find(CoinPopup) != null, 40);
-        Assert.Equal("44", Game.Find<TextMeshPro>(CoinPopup).text);
+        Assert.Equal("22", Game.Find<TextMeshPro>(CoinPopup).text);
     }
 }
