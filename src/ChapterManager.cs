@@ -151,9 +151,9 @@ public class ChapterManager : SingletonBehaviour<ChapterManager> {
         }
 
         decimal curGet;
-        // A balance that was never read or loaded counts as 0 here instead of being loaded, so the
-        // stored balance is only kept if GetToken has been read first.
-        if (string.IsNullOrEmpty(curToken)) {
+        // GetToken loads the stored balance if it has not been read yet in this session; an empty
+        // stored balance counts as 0.
+        if (string.IsNullOrEmpty(GetToken)) {
             curGet = default;
         } else if (!Decimal.TryParse(curToken, out curGet)) {
             Debug.LogError("<" + curToken + "> 字符转化不成功！");
@@ -409,9 +409,7 @@ public class ChapterManager : SingletonBehaviour<ChapterManager> {
         var modelID = GetCurChapterControl.CurChapterModelID;
         RefreshObj(modelID);
 
-        // Returns false even when the unlock succeeds, so callers cannot use the result to tell
-        // success from failure.
-        return false;
+        return true;
     }
 
     /// <summary>
