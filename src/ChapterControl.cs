@@ -176,6 +176,7 @@ public class ChapterControl : CommonObjectBase {
 	public void GetCompleteReward(object param){
 		SingletonBehaviour<ChapterManager>.inst.AddToken (GetUnlockChapterRewardValue , CommonEnum.MT_source_GetDiamond.ChapterComplete);
 		isGetCompleteReward = true;
+		isGetCompleteReward_String = isGetCompleteReward.ToString ();
 		SingletonTemplate<DataManager>.inst.SaveData (GetDataKey_IsGetCompleteReward, IsGetCompleteReward.ToString ());
 		SingletonTemplate<EventManager>.inst.Dispatch ("FLUSH_UI_WORD_MAP", null);
 		SingletonTemplate<EventManager>.inst.Dispatch ("Flush_Red_Dot_UI", CommonEnum.RedDotSystemType.ChapterUnlock);
@@ -1248,8 +1249,8 @@ public class ChapterControl : CommonObjectBase {
 				var arrCol =  SingletonBehaviour<Cultivate.CultivateManager>.inst.GetItemDatas (CultivateType.Equipment).Where (
 					value => value.GetIsUnlock);
 				int lenBath = SingletonBehaviour<Cultivate.CultivateManager>.inst.itemDataList_Equipment_Baths.Count;
-				// The unlocked equipment count is cached once it is non-zero, so later unlocks are
-				// not seen unless curDeviceCount is set again.
+				// The unlocked equipment count is cached once it is non-zero; the string-id
+				// UnlockDevice overloads clear it, so the next read counts again.
 				curDeviceCount = arrCol==null?lenBath: arrCol.Count () + lenBath;
 			}
 			return curDeviceCount;
@@ -1278,6 +1279,7 @@ public class ChapterControl : CommonObjectBase {
 	public bool UnlockDevice(string unlockDeviceId, DeviceType deviceType){
 		
 		SingletonTemplate<ChargesManager>.inst.OnUnlockDevice (soleID, unlockDeviceId,deviceType);
+		curDeviceCount = 0;
 		// 消除排队的人
 		Dequeue ();
 		return true;
@@ -1286,6 +1288,7 @@ public class ChapterControl : CommonObjectBase {
 	public bool UnlockDevice(string unlockDeviceId){
 		
 		SingletonTemplate<ChargesManager>.inst.OnUnlockDevice (soleID, unlockDeviceId);
+		curDeviceCount = 0;
 		// 消除排队的人
 		Dequeue ();
 		return true;
@@ -1622,7 +1625,7 @@ public class ChapterControl : CommonObjectBase {
 					isGetCompleteReward_String = "false";
 				};
 				// The parsed flag is cached with its string, so later reads skip the store.
-				// GetCompleteReward sets the bool directly.
+				// GetCompleteReward sets both directly.
 				bool.TryParse (isGetCompleteReward_String,out isGetCompleteReward);
 			}
 			return isGetCompleteReward ;
