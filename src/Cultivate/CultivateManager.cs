@@ -269,19 +269,17 @@ namespace Cultivate
         {//info：广告播放完毕 随机获得一个未获得洗浴用品
             var datas = itemDataList_WashBathThings.Where(
                     value => !(value as ItemData_WashBathThings).isAdsGet 
-                        && value.GetState() != UIItemBase.UIState.MaxNumber && value.GetState() != UIItemBase.UIState.NotShow);
+                        && value.GetState() != UIItemBase.UIState.MaxNumber && value.GetState() != UIItemBase.UIState.NotShow).ToList();
 
 
-            // datas is a lazy query re-evaluated inside the callback, so the pool may differ from
-            // maxCount by then.
+            // datas is taken once here, so the callback picks from the same pool as maxCount.
             var maxCount = datas == null ? 0 : datas.Count();
             if(maxCount > 0)
             {
                 SingletonTemplate<AuAdsManager>.inst.PlayAdsRewardVideo(AuAdsManager.AdsType.WatchAdsGetWashBathThings.ToString(),AuAdsManager.AdsType.WatchAdsGetWashBathThings
                     , new Handler((object param) =>
                     {
-                        // Picks among the original count; if the pool shrank before the callback,
-                        // indexing can go out of range.
+                        // Picks among the pool taken when the ad was offered.
                         var randomNumber = maxCount < 1 ? -1 : Random.Range(0, maxCount);
                         if (randomNumber > -1)
                         {

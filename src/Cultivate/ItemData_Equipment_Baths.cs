@@ -80,13 +80,15 @@ namespace Cultivate
             }
 
             Debug.LogFormat("ItemData_Equipment_Baths soleID:<{0}> 进行了升级操作。", soleID);
+            //门店货币
+            // The cost of the level being left is paid, then the cache is cleared for the new level.
+            SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.MinusCoin = GetUpgradeNeedValue;
+            upgradeNeedValue = null;
+
             int tempLevel = GetLevel;
             // The level can pass GetMaxLevel because addLevel is not checked against the cap.
             level = tempLevel + addLevel;
             SingletonTemplate<DataManager>.inst.SaveData(GetDataKey_Level, GetLevel.ToString());
-
-            //门店货币
-            SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.MinusCoin = GetUpgradeNeedValue;
 
             callBack?.Invoke(null);
 
@@ -147,8 +149,7 @@ namespace Cultivate
                     t_CultivateEquipment outData = ConfigDataManagerRoot_Au.inst.GetCultivateEquipment(configID);
                     if (outData != null)
                     {
-                        // At level 0 the cost is "0", and the value is cached once rather than
-                        // recomputed after each upgrade.
+                        // At level 0 the cost is "0"; the value is cached until Upgrade resets it.
                         float val = GetLevel * outData.upgradeNeedBase * outData.upgradeNeedUp;
                         upgradeNeedValue = val.ToString();
                     };

@@ -70,7 +70,7 @@ namespace Cultivate
 
         /// <summary>
         /// Cost is level * upgradeNeedBase * upgradeNeedUp, e.g. level 2, base 50, up 2 gives 200.
-        /// It is cached in upgradeNeedValue while that field is non-empty.
+        /// It is cached in upgradeNeedValue until Upgrade resets it.
         /// </summary>
         public override string GetUpgradeNeedValue
         {
@@ -189,12 +189,14 @@ namespace Cultivate
                 return false;
             }
             Debug.LogFormat("soleID:<{0}> 进行了升级操作。", soleID);
+            // The cost of the level being left is paid, then the cache is cleared for the new level.
+            SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.MinusCoin = this.GetUpgradeNeedValue;
+            upgradeNeedValue = null;
+
             int curLevel = this.GetLevel;
             // addLevel is added without any check against GetMaxLevel.
             level = curLevel + addLevel;
             SingletonTemplate<DataManager>.inst.SaveData(GetDataKey_Level, GetLevel.ToString());
-
-            SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.MinusCoin = this.GetUpgradeNeedValue;
 
             callBack?.Invoke(null);
 
