@@ -205,7 +205,7 @@ public class TaskManager : SingletonBehaviour<TaskManager>
 
             // For example, a describe text of "Reach level {1} ({0})" with level 3 and value 5
             // gives "Reach level 5 (3)".
-            string level = GetCurTaskControl.GetCurLevel(config.targetValue).ToString();
+            string level = GetCurTaskControl?.GetCurLevel(config.targetValue).ToString();
 
             return string.Format(describe, level, config.value);
         }
@@ -221,7 +221,7 @@ public class TaskManager : SingletonBehaviour<TaskManager>
                 return false;
             }
 
-            return GetCurTaskControl.GetIsCanGet(config.targetValue);
+            return GetCurTaskControl?.GetIsCanGet(config.targetValue) == true;
         }
     }
 
@@ -314,7 +314,7 @@ public class TaskManager : SingletonBehaviour<TaskManager>
             return false;
         }
 
-        if(!GetCurTaskControl.GetReward(GetCurRewardType, GetCurRewardValue))
+        if(GetCurTaskControl?.GetReward(GetCurRewardType, GetCurRewardValue) != true)
         {
             return false;
         }
