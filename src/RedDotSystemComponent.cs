@@ -32,7 +32,7 @@ public class RedDotSystemComponent : MonoBehaviour
         }
 
         // Default, or any type without a case, leaves control unassigned. FlushUI for that type
-        // would then throw.
+        // then hides the badge.
         switch (redDotSystemType)
         {
             case CommonEnum.RedDotSystemType.ChapterUnlock:
@@ -62,7 +62,7 @@ public class RedDotSystemComponent : MonoBehaviour
             return;
         }
 
-        bool isActive = control.IsActive;
+        bool isActive = control != null && control.IsActive;
         if (gameObject.activeSelf != isActive)
         {
             gameObject.SetActive(isActive);
