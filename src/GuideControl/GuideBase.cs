@@ -140,8 +140,8 @@ namespace GuideControl
                         triggerValue = SingletonBehaviour<GuideManager>.inst.GetCurGuideIndex;
                         break;
                     case GuideTr.CanChapterLevel:
-                        // Reads the current chapter without a null check.
-                        return SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.IsCanLevelUp;
+                        // False with no current chapter, as for ChapterLevel.
+                        return SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl?.IsCanLevelUp == true;
                     case GuideTr.ShowAdsBtn:
                         var isCanShow = SingletonBehaviour<AdsManager>.inst.GetAdsControlItem(AdsType.SpeedUp
                             , out var control);
