@@ -155,7 +155,8 @@ public class ChargesBase: CommonObjectBase {
     private ConfigCharges config; 
     public ConfigCharges GetConfig {
         get {
-            // With no configID this returns null, and GetTimerKey then throws after logging.
+            // With no configID this returns null, and GetTimerKey then logs and leaves the config
+            // part of its key empty.
             if (string.IsNullOrEmpty(configID)) {
                 return null;
             }
@@ -177,7 +178,7 @@ public class ChargesBase: CommonObjectBase {
             
             // The key is built from the config soleID and this object's soleID, for example
             // "Charges:" + config soleID + ":" + soleID.
-            return "Charges:" + GetConfig.soleID + ":" + soleID;
+            return "Charges:" + GetConfig?.soleID + ":" + soleID;
         }
         
     }
