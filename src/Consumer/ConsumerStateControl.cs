@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.AI;
@@ -274,15 +273,15 @@ namespace Consumer
         }
 
         /// <summary>
-        /// Stores a waypoint list and resets the index without starting the agent. The callback
-        /// cached here is the current compelete, not the complete argument.
+        /// Stores a waypoint list, caches the complete argument and walks to the first waypoint;
+        /// each arrival moves on with MoveNext.
         /// </summary>
         public void Move(List<Vector3> targetPositions, Handler complete)
         {
             this.targetPositions = targetPositions;
-            completeCache = compelete;
-            destination = targetPositions.Last();
+            completeCache = complete;
             curTargetPositionIndex = 0;
+            Move(targetPositions[0], param => MoveNext());
         }
 
         /// <summary>
@@ -301,8 +300,7 @@ namespace Consumer
             }
             else
             {
-                completeCache = compelete;
-                destination = targetPositions.Last();
+                Move(targetPositions[curTargetPositionIndex], param => MoveNext());
             }
         }
 
