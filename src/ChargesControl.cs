@@ -704,10 +704,12 @@ public class ChargesControl : ChargesBase
             GetTouchSpeedUpEffectObj.localScale = new Vector3(value, value, value);
         }, startValue, endValue, duration);
 
+        // The completion kills its own tween, not a newer one that has replaced it in the field.
+        var curTween = tween;
         tween.onComplete = () =>
         {
             onComplete();
-            tween.Kill();
+            curTween.Kill();
         };
     }
 }
