@@ -543,7 +543,10 @@ public class ConsumerAttribute : CommonObjectBase
         SingletonTemplate<EventManager>.inst.Dispatch("FLUSH_CHAPTER_MANAGER_UI", null);
         SingletonTemplate<EventManager>.inst.Dispatch("Flush_Red_Dot_UI", CommonEnum.RedDotSystemType.Achievement);
 
-        SingletonBehaviour<ConsumerManager>.inst.UnlockConsumer.Add(this);
+        if (!SingletonBehaviour<ConsumerManager>.inst.UnlockConsumer.Contains(this))        // the constructor lists an unlocked consumer already
+        {
+            SingletonBehaviour<ConsumerManager>.inst.UnlockConsumer.Add(this);
+        }
     }
 
     /// <summary>解锁函数（属性对象，Tip UI，通知其他对象）</summary>
@@ -562,7 +565,10 @@ public class ConsumerAttribute : CommonObjectBase
         }
         AuHelper.MtTack("useDiamond", unlockNeed, (int)sourceType, soleID, AuHelper.GetCurAccumulativeTime, GetLevel);
 
-        SingletonBehaviour<ConsumerManager>.inst.UnlockConsumer.Add(this);
+        if (!SingletonBehaviour<ConsumerManager>.inst.UnlockConsumer.Contains(this))        // OnUnlock has already added it
+        {
+            SingletonBehaviour<ConsumerManager>.inst.UnlockConsumer.Add(this);
+        }
 
         SingletonTemplate<EventManager>.inst.Dispatch("FLUSH_CHAPTER_MANAGER_UI", null);
 
