@@ -42,9 +42,8 @@ public class AdsItemBase
             if (!int.TryParse(old_string, out watchNumber))
             {
                 Debug.LogError("<" + old_string + ">int 转化失败！");
-                // An unparsable view count returns early, so the active date and the time table
-                // stay unset.
-                return;
+                // An unparsable view count is taken as 0; the active date and the time table are
+                // still loaded below.
             }
         }
 

@@ -60,6 +60,14 @@ public class AdsTests
         Game.Run(5);
         Assert.Equal(AdsState.CD, item.state);
         Game.RunUntil(() => item.state == AdsState.Show, 3);
+
+        // An unreadable saved view count reads as none; the offer still works.
+        DataManager.inst.SaveData(item.GetLocalDataKey_WatchNumber, "x");
+        item = RestartActivatedAgo(AdsType.ExpUp, 1000);
+        Assert.Equal(0, item.GetWatchNumber);
+        TapOffer(AdsType.ExpUp, 1);
+        Game.Click(Window + "/_Btn_BtnWatch");
+        Assert.Equal(AdsState.Active, item.state);
     }
 
     /// <summary> The speed-up effects and emojis shown over the devices. </summary>
