@@ -242,20 +242,20 @@ public class AdsItem_GiftBag : AdsItemBase
         public void OnCDCountDown()
         {
             var totalTime = GetSurplusCDTime;
-            // The claimed flag stays set only while the cooldown is still running; a finished
-            // cooldown clears it on load.
-            IsGetReward_WatchNumber = totalTime > 0;
+            // A claimed reward's cooldown runs for the time left; one that ended while the game
+            // was closed ends on the first frame.
             if (IsGetReward_WatchNumber)
             {
                 inCD = true;
                 SingletonBehaviour<TimeHelper>.inst.PlayTime(GetTimeKey_WatchCD, totalTime, (_null) =>
                 {
                     // When the cooldown ends, the view count resets so a new round of views can
-                    // start.
+                    // start; the cleared claim is saved so a later load keeps that round.
                     watchNumber = 0;
                     inCD = false;
                     IsGetReward_WatchNumber = false;
                     SingletonTemplate<DataManager>.inst.SaveData(GetLocalDataKey_WatchNumber, GetWatchNumber.ToString());
+                    SingletonTemplate<DataManager>.inst.SaveData(GetLocalDataKey_GetReward_WatchNumber, IsGetReward_WatchNumber.ToString());
                     SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_RefreshWatchNumer, null);
                 }, false, null);
             }

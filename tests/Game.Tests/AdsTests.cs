@@ -124,6 +124,17 @@ public class AdsTests
         gift.GetReward_WatchNumber();
         Assert.Equal(token + 50, decimal.Parse(ChapterManager.inst.GetToken));
         Assert.False(gift.IsCanGetReward_WatchNumber);
+
+        // A cool-down that ended while the game was closed starts a new round of views; views of
+        // that round are kept over the next restart.
+        DataManager.inst.SaveData(gift.GetLocalDataKey_WatchMaxNumber_Date, DateTime.Now.AddDays(-2).ToString());
+        Game.Restart();
+        gift = (AdsItem_GiftBag)Item(AdsType.GiftBag);
+        Assert.Equal(0, gift.GetWatchNumber);
+        Assert.False(gift.IsCanGetReward_WatchNumber);
+        gift.OnAddNumber_WatchNumber();
+        Game.Restart();
+        Assert.Equal(1, Item(AdsType.GiftBag).GetWatchNumber);
     }
 
     [Fact]
