@@ -12,8 +12,9 @@ public class UIMainGame : UIBase
     private UIMainGame_View view;
     public override void Close()
     {
-        // Stops the ad auto-create timer, so it does not tick while the screen is closed.
-        SingletonBehaviour<TimeHelper>.inst.StopTime(GetTimeKey_InstantiateConsumer);
+        // Pauses the ad auto-create timer, so it does not tick while the screen is closed; Open
+        // continues it.
+        SingletonBehaviour<TimeHelper>.inst.PauseTime(GetTimeKey_InstantiateConsumer);
         base.Close();
     }
 
@@ -92,8 +93,8 @@ public class UIMainGame : UIBase
 
                         // --- (  播放看广告创建玩家 )
                         OnNotCreateActor();
-                        // It shares the timer key used by Close and OnAdsCreateTick, so those stop
-                        // this run.
+                        // It shares the timer key used by Close, Open and OnAdsCreateTick, so those
+                        // pause, continue and stop this run.
                         SingletonBehaviour<TimeHelper>.inst.PlayTime(GetTimeKey_InstantiateConsumer, intervalTime_AdsCreateActor, (_null) => 
                         {
                             OnAdsCreateTick();
@@ -184,6 +185,8 @@ public class UIMainGame : UIBase
     public override void Open(object param)
     {
         base.Open(param);
+        // A run that Close paused goes on; a finished run's stopped timer has no callback left.
+        SingletonBehaviour<TimeHelper>.inst.ContinueTime(GetTimeKey_InstantiateConsumer);
 
         ChapterControl chapterControl = SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl;
         RefreshDataPlayerCoin(chapterControl.GetCoin);

@@ -31,7 +31,7 @@ public class MainScreenButtonTests
     }
 
     [Fact]
-    public void AWatchedVideoCreatesVisitorsUntilNoneFitsThenGivesTheButtonsBack()
+    public void AWatchedVideoCreatesVisitorsUntilNoneFitsThenGivesTheButtonsBackAndPausesWhileTheScreenIsClosed()
     {
         Game.Boot();
         int videos = WJUtils.RewardVideosShown;
@@ -48,6 +48,12 @@ public class MainScreenButtonTests
         Assert.Equal(videos + 1, WJUtils.RewardVideosShown);
         Assert.False(Game.Find<Button>(Create).enabled || Game.Find<Button>(WatchAds).enabled);
         Assert.True(Game.Find(Create + "/_GO_BtnCreatePlayer_Gray").activeSelf);
+
+        // Closing the screen pauses the run; opening it again goes on with it.
+        UIManager.inst.OnClose(UIType.UIMainGame);
+        Game.Run(3);
+        Assert.Equal(1, Visitors);
+        UIManager.inst.OnOpen(UIType.UIMainGame, UILayer.Bottom);
         Game.Run(0.5f);
         Assert.False(Game.Find(Tips).activeSelf);
 
