@@ -275,7 +275,7 @@ public class UIMainGame : UIBase
 
     /// <summary>
     /// One auto-create step: every 14 ticks it tries a creation. A failed creation ends the run;
-    /// otherwise the run ends after the count passes 10.
+    /// otherwise the run ends when the count reaches 10.
     /// </summary>
     private void OnAdsCreateTick()
     {
@@ -295,8 +295,8 @@ public class UIMainGame : UIBase
             else
             {
                 createCount_WatchAds++;
-                // Uses >, so a run can make 11 creations before stopping.
-                if (createCount_WatchAds > createCountMax_WatchAds)
+                // The run stops at the tenth creation, the count the ad dialog promises.
+                if (createCount_WatchAds >= createCountMax_WatchAds)
                 {
                     createCount_WatchAds = 0;
                     // 结束当前的定时事件
