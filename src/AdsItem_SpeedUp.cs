@@ -30,14 +30,15 @@ public class AdsItem_SpeedUp : AdsItemBase
             }
 
             base.Active(activeTime);
-            // The tweened value is ignored; only the update callback matters. SetLoops(-1) repeats
-            // until Kill.
-            SpeedUpEffectLoops = DOTween.To((value) =>
+            // The tweened value is ignored; the end of each 0.4 s loop triggers the speed-up and
+            // the emoji. SetLoops(-1) repeats until Kill.
+            SpeedUpEffectLoops = DOTween.To((value) => { }, 0, 0.5f, 0.4f)
+            .SetLoops(-1)
+            .OnStepComplete(() =>
             {
                 SingletonTemplate<ChargesManager>.inst.TouchSpeedUp();
                 SingletonTemplate<ChargesManager>.inst.ShowEmoji();
-            }, 0, 0.5f, 0.4f)
-            .SetLoops(-1);
+            });
         }
 
         public override void Kill()

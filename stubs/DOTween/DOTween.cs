@@ -18,6 +18,7 @@ namespace DG.Tweening
     public class Tween
     {
         public TweenCallback onComplete;
+        internal TweenCallback onStepComplete;
         internal float duration;
         internal int loops = 1;
         internal Ease ease = Ease.Linear;
@@ -54,6 +55,7 @@ namespace DG.Tweening
             if (loops < 0 || completedLoops + 1 < loops)
             {
                 completedLoops++;
+                onStepComplete?.Invoke();
                 elapsed = duration > 0f ? elapsed % duration : 0f;
                 Apply(elapsed / Math.Max(duration, float.Epsilon));
                 return;
@@ -66,6 +68,7 @@ namespace DG.Tweening
             if (!started) { started = true; start?.Invoke(); }
             active = false;
             Apply(1f);
+            onStepComplete?.Invoke();
             onComplete?.Invoke();
         }
 
@@ -126,6 +129,8 @@ namespace DG.Tweening
         /// <summary>-1 loops for ever; each loop restarts from the start value.</summary>
         public static T SetLoops<T>(this T t, int loops) where T : Tween { t.loops = loops; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
+        /// <summary>Called each time a loop ends, the last one included.</summary>
+        public static T OnStepComplete<T>(this T t, TweenCallback action) where T : Tween { t.onStepComplete = action; return t; }
     }
 
     public static class ShortcutExtensions

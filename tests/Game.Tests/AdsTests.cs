@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -95,6 +96,15 @@ public class AdsTests
         // A device shows them once a visitor is using it.
         Game.Click(Window + "/_Btn_BtnWatch");
         Game.RunUntil(() => ShownOverDevices("effect_TouchSpeedUp") > 0 && ShownOverDevices("device") > 0, 20);
+
+        // The devices are touched once a 0.4 s loop, not every frame: a second sees a few touches, not 30.
+        var touches = new HashSet<double>();
+        for (int i = 0; i < 30; i++)
+        {
+            Game.Run(Game.FrameTime);
+            touches.UnionWith(TimeHelper.inst.GetTimers.FindAll(t => t.Key.EndsWith("timeKeyToucheSpeedUp")).ConvertAll(t => t.CurTime));
+        }
+        Assert.InRange(touches.Count, 2, 4);
 
         Game.RunUntil(() => item.state == AdsState.CD, 90);
         Game.Run(3);
