@@ -41,11 +41,16 @@ public class Button_Au : Button
 
     /// <summary>
     /// Sound, haptics and callBackOnPointerDown fire on press, not on release; onClick still fires
-    /// through the base release handling.
+    /// through the base release handling. Like onClick, they fire only on an active, interactable
+    /// button.
     /// </summary>
     public override void OnPointerDown(PointerEventData eventData)
     {
         base.OnPointerDown(eventData);
+        if (!IsActive() || !IsInteractable())
+        {
+            return;
+        }
         curIntervalTime_LoopOnClick = intervalMaxTime_LoopOnClick;
         curTime_LoopOnClick = Time.time;
 
