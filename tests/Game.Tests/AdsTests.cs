@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -60,6 +61,14 @@ public class AdsTests
         Game.Run(5);
         Assert.Equal(AdsState.CD, item.state);
         Game.RunUntil(() => item.state == AdsState.Show, 3);
+
+        // An unreadable saved view count reads as none; the offer still works.
+        DataManager.inst.SaveData(item.GetLocalDataKey_WatchNumber, "x");
+        item = RestartActivatedAgo(AdsType.ExpUp, 1000);
+        Assert.Equal(0, item.GetWatchNumber);
+        TapOffer(AdsType.ExpUp, 1);
+        Game.Click(Window + "/_Btn_BtnWatch");
+        Assert.Equal(AdsState.Active, item.state);
     }
 
     /// <summary> The speed-up effects and emojis shown over the devices. </summary>
@@ -87,6 +96,15 @@ public class AdsTests
         // A device shows them once a visitor is using it.
         Game.Click(Window + "/_Btn_BtnWatch");
         Game.RunUntil(() => ShownOverDevices("effect_TouchSpeedUp") > 0 && ShownOverDevices("device") > 0, 20);
+
+        // The devices are touched once a 0.4 s loop, not every frame: a second sees a few touches, not 30.
+        var touches = new HashSet<double>();
+        for (int i = 0; i < 30; i++)
+        {
+            Game.Run(Game.FrameTime);
+            touches.UnionWith(TimeHelper.inst.GetTimers.FindAll(t => t.Key.EndsWith("timeKeyToucheSpeedUp")).ConvertAll(t => t.CurTime));
+        }
+        Assert.InRange(touches.Count, 2, 4);
 
         Game.RunUntil(() => item.state == AdsState.CD, 90);
         Game.Run(3);
@@ -116,6 +134,17 @@ public class AdsTests
         gift.GetReward_WatchNumber();
         Assert.Equal(token + 50, decimal.Parse(ChapterManager.inst.GetToken));
         Assert.False(gift.IsCanGetReward_WatchNumber);
+
+        // A cool-down that ended while the game was closed starts a new round of views; views of
+        // that round are kept over the next restart.
+        DataManager.inst.SaveData(gift.GetLocalDataKey_WatchMaxNumber_Date, DateTime.Now.AddDays(-2).ToString());
+        Game.Restart();
+        gift = (AdsItem_GiftBag)Item(AdsType.GiftBag);
+        Assert.Equal(0, gift.GetWatchNumber);
+        Assert.False(gift.IsCanGetReward_WatchNumber);
+        gift.OnAddNumber_WatchNumber();
+        Game.Restart();
+        Assert.Equal(1, Item(AdsType.GiftBag).GetWatchNumber);
     }
 
     [Fact]
