@@ -87,10 +87,8 @@ public class UISettings : UIBase
         }
         else
         {
-            // Release builds start from the partner link for every language and switch to the
-            // publisher link only for Chinese on other channels, so non-Chinese players on any
-            // channel get the partner link.
-            pUrl = "https://www.partner.example/privacy/partner.html";
+            // Release builds keep the default link (the partner's only on the partner channels)
+            // and switch to the publisher's Chinese link for Chinese on other channels.
             // Release builds choose by device language, not the in-game language, and all three
             // Chinese variants are treated alike.
             switch (Application.systemLanguage)

@@ -36,7 +36,7 @@ public class SettingsTests
         System.Console.SetOut(printed);
         Game.Click(Settings + "/_Tsfm_Item4/_Btn_Item4");
         System.Console.SetOut(stdout);
-        Assert.Equal("https://www.partner.example/privacy/partner.html", printed.ToString().Trim());
+        Assert.Equal("https://www.publisher.example/privacy_policy.html", printed.ToString().Trim());
 
         Game.Click(Settings + "/_Btn_Back");
         Game.Run(0.5f);
