@@ -120,6 +120,9 @@ public class UIBase : MonoBehaviour
     /// </summary>
     public void PlayPopupAnimation(bool isOpen, Transform targeTransform)
     {
+        // A tween still running from the last open or close is killed first, so a close's
+        // completion cannot hide the window opened again within the duration.
+        targeTransform.DOKill();
         Tween cacheDoScale;
         if (isOpen)
         {

@@ -38,9 +38,10 @@ public class UICommonTips : UIBase
         this.view = new UICommonTips_View(transform);
         base.Init(transform, uiType);
 
-        // Back only closes the window; callBack_Cancel is never invoked here.
+        // Back reports the dismissal through callBack_Cancel, then closes the window.
         view._Btn_Back.onClick.AddListener(() =>
         {
+            curInfo?.callBack_Cancel?.Invoke();
             Close();
         });
 

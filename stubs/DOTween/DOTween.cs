@@ -76,7 +76,7 @@ namespace DG.Tweening
 
     public static class DOTween
     {
-        static readonly List<Tween> tweens = new List<Tween>();
+        internal static readonly List<Tween> tweens = new List<Tween>();
 
         static DOTween()
         {
@@ -139,6 +139,14 @@ namespace DG.Tweening
         public static Tweener DOScale(this Transform target, float endValue, float duration)
         {
             return target.DOScale(new Vector3(endValue, endValue, endValue), duration);
+        }
+
+        /// <summary>Kills the running tweens of this target (completing them first if asked); gives how many.</summary>
+        public static int DOKill(this Component target, bool complete = false)
+        {
+            var running = DOTween.tweens.FindAll(t => t.IsActive() && ReferenceEquals(t.target, target));
+            running.ForEach(t => t.Kill(complete));
+            return running.Count;
         }
     }
 }

@@ -49,6 +49,23 @@ public class SettingsTests
         Assert.True(Game.Find(Settings + "/Item1/_Btn_Item1/_Tsfm_Itme1On").activeSelf);
     }
 
+    /// <summary> The tip opened as the main screen's offers open it, with a cancel callback. </summary>
+    [Fact]
+    public void BackOnATipReportsTheCancelAndAWindowOpenedAgainWhileClosingStaysOpen()
+    {
+        Game.Boot();
+        int cancelled = 0;
+        UIManager.inst.OnOpen(UIType.UICommonTips, UILayer.Centre, new UICommonTips.Info() { title = "", btnName = "", callBack_Cancel = () => cancelled++ });
+        Game.Run(0.5f);
+        Game.Click("UICanvas/Centre/_UICommonTips/_Tsfm_Window/_Btn_Back");
+        Assert.Equal(1, cancelled);
+
+        OpenSettings();
+        Game.Click(Settings + "/_Btn_Back");
+        OpenSettings();
+        Assert.True(Game.Find(Settings).activeInHierarchy);
+    }
+
     [Fact]
     public void EscapeOpensTheExitPopUpOnTheSystemLayerAndCancelClosesIt()
     {
