@@ -136,7 +136,7 @@ public class ModelToIcon_Card
                 // same.
                 camera.orthographicSize = camera.orthographicSize * modelScale;
                 // The texture is sized from the width and height current on first access, set in
-                // the constructor, and is never released here.
+                // the constructor, and is released in Kill.
                 camera.targetTexture = new RenderTexture((int)iconWhite, (int)iconHight, 16);
             }
             return camera;
@@ -273,11 +273,15 @@ public class ModelToIcon_Card
     /// </summary>
     public void Kill()
     {
-        // Destroys only the camera rig and the model parented under it; a model whose camera load
-        // failed is left in the scene.
+        // Destroys the camera rig with the model parented under it, then the camera's render
+        // texture; a model whose camera load failed is left in the scene.
         if (GetCameraObj)
         {
             GameObject.Destroy(GetCameraObj);
+        }
+        if (camera)
+        {
+            GameObject.Destroy(camera.targetTexture);
         }
     }
 

@@ -54,6 +54,11 @@ public class UIGetCardShow : UIBase
         // The background click is silent; ShowNextCardData plays its own sound instead.
         this.view._Btn_Bg.GetComponent<Button_Au>().CloseButtonSound();
         this.view._Btn_Bg.onClick.AddListener(() => {
+            // A tap during the intro is ignored: its end shows the first card.
+            if (this.playStartAnimation)
+            {
+                return;
+            }
             // Killing the tween stops the bar where it is, so a click skips the fill animation and
             // goes to the next card.
             this.SliderFillTweenAnimation?.Kill();

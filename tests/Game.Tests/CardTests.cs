@@ -93,8 +93,11 @@ public class CardTests
         Game.Run(0.5f);
         Assert.False(Game.Find(ShowContent).activeSelf);
         Assert.True(Game.Find(Show + "/_Tsfm_Animation_1").activeSelf);
+        // A tap during the intro neither shows nor skips a card.
+        Game.Click(Show + "/Panel/_Btn_Bg");
 
         Game.Run(4);
+        Assert.True(Game.Find(ShowContent).activeInHierarchy);
         Assert.Equal("Housewife", Text(ShowContent + "/_Tsfm_Name/_Text_Name"));
         Assert.Equal("+10", Text(ShowContent + "/_Tsfm_GetNumber/_Text_GetNumber"));
         Assert.Equal("Lv.3", Text(ShowContent + "/_Tsfm_Level/_Text_CurLevel"));
@@ -104,9 +107,11 @@ public class CardTests
         Assert.True(Game.Find(ShowContent + "/_Anim_MainIcon/_Img_NewGet").activeSelf);
         Assert.True(Game.Find("Model To ICON/card_1ModelToIcon/card_1(Clone)/Base/card_Base_01(Clone)").activeSelf);
 
+        Texture icon = Game.Find<RawImage>(ShowContent + "/_Anim_MainIcon/_RawImg_Model").texture;
         Game.Click(Show + "/Panel/_Btn_Bg");
         Assert.False(Game.Find(Show).activeSelf);
         Assert.Null(Player.Find("Model To ICON/card_1ModelToIcon"));
+        Assert.True(icon == null);
     }
 
     [Fact]
