@@ -134,9 +134,9 @@ public class MaterialCompent : MonoBehaviour
         {
             for (int i = 0; i < GetRenderers.Count; i++)
             {
-                // Compares by name only, so a material whose name equals the target's is left in
-                // place.
-                if (GetRenderers[i].material.name != target[i].name)
+                // Compares the shared material, as reading .material would make a copy each time
+                // whose name never equals the target's.
+                if (GetRenderers[i].sharedMaterial != target[i])
                 {
                     GetRenderers[i].material = target[i];
                 }
@@ -161,6 +161,15 @@ public class MaterialCompent : MonoBehaviour
         if (curState == DecorationState.UIShow)
         {
             PlayColorAnimation();
+        }
+    }
+
+    private void OnDestroy()
+    {
+        // The alpha copies belong to this object alone; the root materials are shared assets.
+        for (int i = 0; materials_Alpha != null && i < materials_Alpha.Count; i++)
+        {
+            Destroy(materials_Alpha[i]);
         }
     }
 

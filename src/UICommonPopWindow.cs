@@ -99,8 +99,8 @@ public class UICommonPopWindow : UIBase
             view._Text_Ok.text = info.textBtnName_Ok;
             view._Text_Cance.text = info.textBtnName_Cancel;
 
-            // The listener is added on every open and never removed, so listeners pile up over
-            // repeated opens.
+            // The listener of the last open is removed first, so one stays however often it opens.
+            view._InputField_Content.onValueChanged.RemoveListener(InputOnValueChanged);
             view._InputField_Content.onValueChanged.AddListener(InputOnValueChanged);
 
             callBack = info.callBack;

@@ -223,12 +223,12 @@ public class UICultivateManager : UIBase
     void ShowGetWashBathThingsNumberEffect_UI(object uiItemWashBathThing_SoleID)
     {
         // The early return only applies while WashBathThings is the current category; a null
-        // payload in any other category reaches ToString.
+        // payload in any other category gives a null id, which matches no item.
         if (uiItemWashBathThing_SoleID == null && curCultivateType == CultivateType.WashBathThings)
         {
             return;
         }
-        string soleID = uiItemWashBathThing_SoleID.ToString();
+        string soleID = uiItemWashBathThing_SoleID?.ToString();
         var container = GetContainers.Find(value => value.type == CultivateType.WashBathThings);
         if (container != null)
         {

@@ -16,9 +16,9 @@ namespace TooSimpleFramework.UI
       base.Awake();
       if (graphic)
       {
-        // A material whose shader name is not "UI/OutlineEx" is replaced, so any custom material
-        // set on the graphic is discarded here.
-        if (graphic.material == null || graphic.material.shader.name != "UI/OutlineEx")
+        // A material whose shader is not the outline shader loaded below is replaced, so any
+        // custom material set on the graphic is discarded here.
+        if (graphic.material == null || graphic.material.shader.name != "TSF Shaders/UI/OutlineEx")
         {
           Shader shader = Shader.Find("TSF Shaders/UI/OutlineEx");
           graphic.material = new Material(shader);
