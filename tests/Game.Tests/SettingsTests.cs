@@ -36,7 +36,7 @@ public class SettingsTests
         System.Console.SetOut(printed);
         Game.Click(Settings + "/_Tsfm_Item4/_Btn_Item4");
         System.Console.SetOut(stdout);
-        Assert.Equal("https://www.partner.example/privacy/partner.html", printed.ToString().Trim());
+        Assert.Equal("https://www.publisher.example/privacy_policy.html", printed.ToString().Trim());
 
         Game.Click(Settings + "/_Btn_Back");
         Game.Run(0.5f);
@@ -47,6 +47,23 @@ public class SettingsTests
         OpenSettings();
         Assert.True(Game.Find(Settings + "/Item2/_Btn_Item2/_Tsfm_Itme2Off").activeSelf);
         Assert.True(Game.Find(Settings + "/Item1/_Btn_Item1/_Tsfm_Itme1On").activeSelf);
+    }
+
+    /// <summary> The tip opened as the main screen's offers open it, with a cancel callback. </summary>
+    [Fact]
+    public void BackOnATipReportsTheCancelAndAWindowOpenedAgainWhileClosingStaysOpen()
+    {
+        Game.Boot();
+        int cancelled = 0;
+        UIManager.inst.OnOpen(UIType.UICommonTips, UILayer.Centre, new UICommonTips.Info() { title = "", btnName = "", callBack_Cancel = () => cancelled++ });
+        Game.Run(0.5f);
+        Game.Click("UICanvas/Centre/_UICommonTips/_Tsfm_Window/_Btn_Back");
+        Assert.Equal(1, cancelled);
+
+        OpenSettings();
+        Game.Click(Settings + "/_Btn_Back");
+        OpenSettings();
+        Assert.True(Game.Find(Settings).activeInHierarchy);
     }
 
     [Fact]
