@@ -217,10 +217,10 @@ public static class AuHelper
 		/// <returns></returns>
 		public static string TryTimeFloatToString(this float time)
 		{
-			var span = GameManager.inst.GetCurDateTime.AddSeconds(time) - GameManager.inst.GetCurDateTime;
-			// Cuts to "hh:mm:ss"; throws when the span text is shorter than 8 characters, such as
-			// for a negative span, and leaves the days prefix in when the span is a day or more.
-			return span.ToString().Substring(0, 8);
+			var span = GameManager.inst.GetCurDateTime.AddSeconds(Mathf.Max(time, 0)) - GameManager.inst.GetCurDateTime;
+			// "hh:mm:ss" with the hours counted past a day, e.g. 26:03:04; a negative time shows
+			// 00:00:00.
+			return $"{(int)span.TotalHours:00}:{span.Minutes:00}:{span.Seconds:00}";
 		}
 
 		#region 动画扩展
@@ -396,13 +396,15 @@ public static class AuHelper
 		}
 		public static bool TryDoubleToString_NotDecimals(this double doubleValue, out string stringValue)
 		{
-			string curValue = doubleValue.ToString();
+			// Fixed-point text: the default one turns to exponent notation from 1E+15 on, whose
+			// digits can't be counted.
+			string curValue = doubleValue.ToString("0.###############");
 			stringValue = ConvertString_NotDecimals(curValue);
 			return true;
 		}
 		public static bool TryDoubleToString(this double doubleValue, out string stringValue)
 		{
-			string curValue = doubleValue.ToString();
+			string curValue = doubleValue.ToString("0.###############");
 			stringValue = ConvertString(curValue);
 			return true;
 		}
@@ -540,9 +542,10 @@ public static class AuHelper
 		/// </summary>
 		public static void SaveLocalData_AccumulativeTime()
 		{
-			// Saving while the session keeps running and saving again later adds this session's
-			// time twice, because the saved total already includes it.
+			// The saved total now holds this session's time so far, so counting restarts from here
+			// and a later save adds only the time since this one.
 			DataManager.inst.SaveData("LocalData_AccumulativeTime", GetCurAccumulativeTime.ToString());
+			curTime = Time.time;
 		}
 
 		/// <summary>
@@ -605,12 +608,12 @@ public static class AuHelper
                     string[] splitValue = value.Split(';');
                     for (int i = 0; i < splitValue.Length; i++)
                     {
-                        // StartsWith matches prefixes, so key "a" also matches "ab..."; Replace
-                        // removes every copy of key, not only the leading one.
+                        // StartsWith matches prefixes, so key "a" also matches "ab..."; only the
+                        // leading key is cut off.
                         if (splitValue[i].StartsWith(key))
                         {
                             string temp = splitValue[i];
-                            targetValue = temp.Replace(key, null);
+                            targetValue = temp.Substring(key.Length);
                             return true;
                         }
                     }
