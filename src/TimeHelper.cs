@@ -235,7 +235,8 @@ public class Timer : AuListBase
 
     public void Play(double curTime)
     {
-        this.CurTime = Time.time;
+        // Starts with curTime already elapsed.
+        this.CurTime = Time.time - curTime;
         this.IsPlayTime = true;
     }
 
@@ -272,7 +273,7 @@ public class Timer : AuListBase
 
     public void Reset()
     {
-        this.CurTime = 0;
+        this.CurTime = Time.time;
     }
 
     /// <summary>
