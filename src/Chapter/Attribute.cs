@@ -187,7 +187,9 @@ namespace Chapter
                             resultValue = Math.Round(resultValue);
                         }
                     }
-                    upgradeNeed.value = resultValue.ToString();
+                    // Fixed-point text: the default one turns to exponent notation from 1E+15 on, which
+                    // the decimal parse in GetCanUpgrade and the coin sums reject.
+                    upgradeNeed.value = resultValue.ToString("0.###############");
                 }
                 return upgradeNeed;
             }
@@ -569,7 +571,7 @@ namespace Chapter
                             resultValue = Math.Round(resultValue);
                         }
                     }
-                    upgradeNeed.value = resultValue.ToString();
+                    upgradeNeed.value = resultValue.ToString("0.###############");
                 }
                 return upgradeNeed;
             }
@@ -670,7 +672,7 @@ namespace Chapter
                             resultValue = Math.Round(resultValue);
                         }
                     }
-                    upgradeNeed.value = resultValue.ToString();
+                    upgradeNeed.value = resultValue.ToString("0.###############");
                 }
                 return upgradeNeed;
             }
@@ -821,7 +823,7 @@ namespace Chapter
                             resultValue = Math.Round(resultValue);
                         }
                     }
-                    lastUpgradeNeed.value = resultValue.ToString();
+                    lastUpgradeNeed.value = resultValue.ToString("0.###############");
                 }
                 return lastUpgradeNeed;
             }
@@ -861,7 +863,7 @@ namespace Chapter
                             resultValue = Math.Round(resultValue);
                         }
                     }
-                    upgradeNeed.value = resultValue.ToString();
+                    upgradeNeed.value = resultValue.ToString("0.###############");
                 }
                 return upgradeNeed;
             }
