@@ -176,7 +176,7 @@ namespace Chapter
                     double resultValue = 0;
                     for (int index = intiLevel; index <= GetLevel; index++)
                     {
-                        needValueBase = gv(index - intiLevel, out _a);
+                        needValueBase = GetUpgradeNeedGrowthFactor(index - intiLevel, out _a);
                         if (index <= intiLevel)
                         {
                             resultValue = _a * baseValue;
@@ -383,7 +383,7 @@ namespace Chapter
         /// needValueBase. The two names are swapped at the call site, where the return lands in
         /// needValueBase and the out value lands in _a.
         /// </summary>
-        private float gv(int level, out float needValueBase)
+        private float GetUpgradeNeedGrowthFactor(int level, out float needValueBase)
         {
             needValueBase = 0;
             ConfigValueGrowthFactor configValue = ConfigValueGrowthFactor.Tem(level);
@@ -556,7 +556,7 @@ namespace Chapter
                     double resultValue = 0;
                     for (int index = intiLevel; index <= GetLevel; index++)
                     {
-                        needValueBase = gw(index, out _a);
+                        needValueBase = GetUpgradeNeedGrowthFactor(index, out _a);
 
                         // Unlike the base class, the seed step is at index 1 rather than
                         // intiLevel. If intiLevel is above 1, no seed step runs and the result
@@ -591,7 +591,7 @@ namespace Chapter
             }
         }
 
-        private float gw(int level, out float needValueBase)
+        private float GetUpgradeNeedGrowthFactor(int level, out float needValueBase)
         {
             needValueBase = 0;
             ConfigValueGrowthFactor configValue = ConfigValueGrowthFactor.Tem(level);
@@ -661,7 +661,7 @@ namespace Chapter
                     double resultValue = 0;
                     for (int index = intiLevel; index <= GetLevel; index++)
                     {
-                        needValueBase = gx(index, out _a);
+                        needValueBase = GetUpgradeNeedGrowthFactor(index, out _a);
                         if (index <= 1)
                         {
                             resultValue = _a * baseValue;
@@ -738,7 +738,7 @@ namespace Chapter
             SingletonBehaviour<ConsumerManager>.inst.SetUseDeviceTime(chapter.GetOtherValue_UseDeviceTime);
         }
 
-        private float gx(int level, out float needValueBase)
+        private float GetUpgradeNeedGrowthFactor(int level, out float needValueBase)
         {
             needValueBase = 0;
             ConfigValueGrowthFactor configValue = ConfigValueGrowthFactor.Tem(level);
@@ -812,7 +812,7 @@ namespace Chapter
                     double resultValue = 0;
                     for (int index = intiLevel; index <= last; index++)
                     {
-                        needValueBase = gy(index, out _a);
+                        needValueBase = GetLastUpgradeNeedGrowthFactor(index, out _a);
                         if (index <= 1)
                         {
                             resultValue = _a * baseValue;
@@ -852,7 +852,7 @@ namespace Chapter
                     double resultValue = 0;
                     for (int index = intiLevel; index <= GetLevel; index++)
                     {
-                        needValueBase = gz(index, out _a);
+                        needValueBase = GetUpgradeNeedGrowthFactor(index, out _a);
                         if (index <= 1)
                         {
                             resultValue = _a * baseValue;
@@ -902,7 +902,7 @@ namespace Chapter
             }
         }
 
-        private float gy(int level, out float needValueBase)
+        private float GetLastUpgradeNeedGrowthFactor(int level, out float needValueBase)
         {
             needValueBase = 0;
             ConfigValueGrowthFactor configValue = ConfigValueGrowthFactor.Tem(level);
@@ -916,7 +916,7 @@ namespace Chapter
             }
             return 0;
         }
-        private float gz(int level, out float needValueBase)
+        private float GetUpgradeNeedGrowthFactor(int level, out float needValueBase)
         {
             needValueBase = 0;
             ConfigValueGrowthFactor configValue = ConfigValueGrowthFactor.Tem(level);
