@@ -9,9 +9,9 @@ public class ChapterControl : CommonObjectBase {
 	public int     outputLevel;              // 初始化产能等级
 	public float   speedLevel;               // 初始化速度等级
 	public int     chargesLevel;             // 相关设备等级加1
-	public string  careatConsumerProbability;// 创建学员的概率（类似扭蛋技能）
-	public float   careatConsumerSpeed;      // 创建学员的速度（隔几秒创建一个）
-	public int     chaptesType;              // 场景类型
+	public string  createConsumerProbability;// 创建学员的概率（类似扭蛋技能）
+	public float   createConsumerSpeed;      // 创建学员的速度（隔几秒创建一个）
+	public int     chapterType;              // 场景类型
 
 	//--------------- 本地使用数据 -------------
 	const int initLevel = 0;                 // 初始化等级变量
@@ -421,8 +421,8 @@ public class ChapterControl : CommonObjectBase {
 				// re-entering does not grant them twice.
 				if (!IsHaveToInitCoin) {
 					// 拿到预设初始的金币数据
-					var a = ConfigChapter.Tem (new object[]{ soleID });
-					AddCoin = a.unlockReward;
+					var config = ConfigChapter.Tem (new object[]{ soleID });
+					AddCoin = config.unlockReward;
 					SingletonTemplate<DataManager>.inst.SaveData (GetIsHaveToInitCoinPrafebDataKey, true.ToString ());
 				}
 
@@ -599,14 +599,14 @@ public class ChapterControl : CommonObjectBase {
 			AuAdsManager.AdsType adsType = AuAdsManager.AdsType.LevelUp;
 			SingletonTemplate<AuAdsManager>.inst.PlayAdsRewardVideo (adsType.ToString(), adsType, (param) => {
 				AuHelper.MtTack ("levelUp", AuHelper.GetCurAccumulativeTime, (int)CommonEnum.MT_source_LevelUp.WatchAdsComplete);
-				UpgradeFuncion (isAds);
+				UpgradeFunction (isAds);
 				if (upgradeCallBack != null) {
 					upgradeCallBack.Invoke (true);
 				}
 			});
 		} else {
 			AuHelper.MtTack ("levelUp", AuHelper.GetCurAccumulativeTime, 1);
-			UpgradeFuncion (isAds);
+			UpgradeFunction (isAds);
 			if (upgradeCallBack != null) {
 				upgradeCallBack.Invoke (true);
 			}
@@ -615,7 +615,7 @@ public class ChapterControl : CommonObjectBase {
 		}
 	}
 
-	bool UpgradeFuncion(bool isAds) {
+	bool UpgradeFunction(bool isAds) {
 
 		// Coins are granted before the level rises, so any listener reacting to the coin event
 		// still sees the old level.
@@ -971,33 +971,33 @@ public class ChapterControl : CommonObjectBase {
 	/// <param name="position">Position.</param>
 	public bool GetQueueItemPosition (int index, out UnityEngine.Vector3 position) {
 		position = UnityEngine.Vector3.zero;
-		var poss = GetQueuePositions;
-		if (poss == null) {
+		var positions = GetQueuePositions;
+		if (positions == null) {
 			UnityEngine.Debug.LogError ($"没有<{index}>这个 队列 坐标");
 			return false;
 		}
-		if (poss.Count <= index) {
+		if (positions.Count <= index) {
 			UnityEngine.Debug.LogError ($"没有<{index}>这个 队列 坐标");
 			return false;
 		}
 
-		position = poss [index];
+		position = positions [index];
 		return true;
 	}
 
 
 	public bool GetQueueItemRotation (int index, out UnityEngine.Quaternion rotation) {
 		rotation = default(UnityEngine.Quaternion);
-		var rotes = GetQueueRotations;
-		if (rotes == null) {
+		var rotations = GetQueueRotations;
+		if (rotations == null) {
 			UnityEngine.Debug.Log ($"没<{index}>有这个位置坐标");
 			return false;
 		}
-		if (rotes.Count <= index) {
+		if (rotations.Count <= index) {
 			UnityEngine.Debug.Log ($"没<{index}>有这个位置坐标");
 			return false;
 		}
-		rotation = rotes [index];
+		rotation = rotations [index];
 		return true;
 	}
 
@@ -1233,8 +1233,8 @@ public class ChapterControl : CommonObjectBase {
 		get{
 			// A configured max of 0 is re-read on every call, because 0 also means "not loaded".
 			if (deviceMaxCount == 0) {
-				var v=	ConfigChapter.Tem (new object[]{ soleID });
-				deviceMaxCount = v.deviceMaxCount;
+				var config=	ConfigChapter.Tem (new object[]{ soleID });
+				deviceMaxCount = config.deviceMaxCount;
 			}
 			return deviceMaxCount;
 		}
@@ -1295,9 +1295,9 @@ public class ChapterControl : CommonObjectBase {
 	}
 	public bool UnlockDevice(int level){
 
-		var enume = GetAttributeInfoDic ["103"].GetOtherValue.value;
+		var otherValueText = GetAttributeInfoDic ["103"].GetOtherValue.value;
 		int otherValue = 0;
-		if (int.TryParse (enume, out otherValue)) {
+		if (int.TryParse (otherValueText, out otherValue)) {
 			// Setting the count from building 103's value bypasses the lazy recount in
 			// GetCurDeviceCount, because that only reloads at 0.
 			curDeviceCount = otherValue;
@@ -1306,7 +1306,7 @@ public class ChapterControl : CommonObjectBase {
 			Dequeue ();
 			return true;
 		} else {
-			UnityEngine.Debug.LogError ($"<{enume}>字符转化失败！！！");
+			UnityEngine.Debug.LogError ($"<{otherValueText}>字符转化失败！！！");
 			return false;
 
 		}
@@ -1316,12 +1316,12 @@ public class ChapterControl : CommonObjectBase {
 		
 		// Maps the attribute level onto a device index from 1 to max. With max 4, levels 4 and 8
 		// give 4 and level 5 gives 1. A max of 0 throws DivideByZeroException.
-		int counetLevel = attributeLevel % GetDeviceMaxCount;
-		if (counetLevel == 0) {
-			counetLevel = GetDeviceMaxCount;
+		int deviceIndex = attributeLevel % GetDeviceMaxCount;
+		if (deviceIndex == 0) {
+			deviceIndex = GetDeviceMaxCount;
 		} 
 		
-		return SingletonTemplate<ChargesManager>.inst.OnUpgradeDevice(soleID , counetLevel);
+		return SingletonTemplate<ChargesManager>.inst.OnUpgradeDevice(soleID , deviceIndex);
 	}
 	public bool GetCurDeviceChildPointData(string deviceID,string modelName  ,out ChapterData.CommonPointData data){
 		data = null;
@@ -1438,7 +1438,7 @@ public class ChapterControl : CommonObjectBase {
 		get{
 			decimal coefficient = SingletonBehaviour<ConsumerManager>.inst.GetAllOutput;
 			decimal consumeCount = SingletonBehaviour<ConsumerManager>.inst.GetCurUnlockCount;
-			decimal useConsumTime = (decimal)GetOtherValue_UseDeviceTime;
+			decimal useConsumeTime = (decimal)GetOtherValue_UseDeviceTime;
 			decimal chargesLevel = (decimal)GetAttributeInfoDic["103"].GetLevel;
 			// decimal.Parse throws if the vending value is null, which GetVendingOtherValue
 			// returns on a parse failure, and also if the time base config is missing.
@@ -1447,7 +1447,7 @@ public class ChapterControl : CommonObjectBase {
 			// Per-consumer output divided by the use time, times building 103's level, plus
 			// vending output per time base. A zero unlock count or use time throws
 			// DivideByZeroException.
-			return ((coefficient/consumeCount)/useConsumTime*chargesLevel + currentOutputValue/outputTimeBaseValue).ToString("0.##");
+			return ((coefficient/consumeCount)/useConsumeTime*chargesLevel + currentOutputValue/outputTimeBaseValue).ToString("0.##");
 		}
 	}
 
@@ -1456,11 +1456,11 @@ public class ChapterControl : CommonObjectBase {
 		// This divides by the current chapter's unlock count and use time, not those of chapterID.
 		// Only the output total comes from the given chapter.
 		decimal consumeCount = SingletonBehaviour<ConsumerManager>.inst.GetCurUnlockCount;
-		decimal useConsumTime = (decimal)GetOtherValue_UseDeviceTime;
+		decimal useConsumeTime = (decimal)GetOtherValue_UseDeviceTime;
 		decimal chargesLevel = (decimal)GetAttributeInfoDic["103"].GetLevel;
 		decimal		currentOutputValue = decimal.Parse(GetVendingOtherValue);
 		decimal outputTimeBaseValue = decimal.Parse (VendingOutputTimeBase);
-		return ((coefficient/consumeCount)/useConsumTime*chargesLevel + currentOutputValue/outputTimeBaseValue).ToString("0.##");
+		return ((coefficient/consumeCount)/useConsumeTime*chargesLevel + currentOutputValue/outputTimeBaseValue).ToString("0.##");
 	}
 
 	/// <summary>
@@ -1470,13 +1470,13 @@ public class ChapterControl : CommonObjectBase {
 	/// <returns>The out put.</returns>
 	public bool GetCurOutput(string consumerMultiplying,out string output){
 		output = null;
-		Chapter.AttributeBase attritution;
-		if (!GetAttributeInfoDic.TryGetValue ("101", out attritution)) {
+		Chapter.AttributeBase attribute;
+		if (!GetAttributeInfoDic.TryGetValue ("101", out attribute)) {
 			UnityEngine.Debug.LogError ("没有找到这个属性 <'101'>");
 			return false;
 		}
 
-		output = attritution.GetOtherValue.value;
+		output = attribute.GetOtherValue.value;
 		decimal curNum = 0;
 		if (!decimal.TryParse (output, out curNum)) {
 			UnityEngine.Debug.LogError ($"转化失败 <{output}>");
