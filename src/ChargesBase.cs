@@ -53,7 +53,7 @@ public class ChargesBase: CommonObjectBase {
 
     public Vector3 position;
     public Quaternion rotation;
-    public Vector3 localSacle;
+    public Vector3 localScale;
    
 
     private Transform rootTransform;
@@ -84,7 +84,7 @@ public class ChargesBase: CommonObjectBase {
         get {
 
             // Created lazily under the charges parent with the saved position and rotation. Scale
-            // is set to 1 and not to localSacle, and the object goes on layer 8.
+            // is set to 1 and not to localScale, and the object goes on layer 8.
             if (!rootTransform) {
                 rootTransform = new GameObject(GetLocalDataKey).transform;
                 rootTransform.SetParent(SingletonTemplate<ChargesManager>.inst.GetGameObjectParent);

@@ -52,7 +52,7 @@ public class ChargesControl : ChargesBase
         var commonPointData = configData.assetDate.GetFirstPointData();
         position = commonPointData.position_Root;
         rotation = commonPointData.rotation_Root;
-        localSacle = commonPointData.localScale_Root;
+        localScale = commonPointData.localScale_Root;
         name = configData.name;
         level = 1;
         if (SingletonTemplate<DataManager>.inst.GetData(GetLocalDataKey, out string level_str))
@@ -354,7 +354,7 @@ public class ChargesControl : ChargesBase
         obj.transform.SetParent(GetTransform);
         obj.transform.localPosition = Vector3.zero;
         obj.transform.localRotation = new Quaternion();
-        obj.transform.localScale = localSacle;
+        obj.transform.localScale = localScale;
         // Puts the model on layer 8 so layer-based raycasts and cameras treat it as a device.
         obj.layer = 8;
 
