@@ -22,7 +22,7 @@ namespace Consumer
 
         private string curAnimation;
         public NavMeshAgent navMeshAgent = null;
-        public Handler compelete = null;
+        public Handler moveComplete = null;
         public Dictionary<ConsumerStateType, ConsumerStateBase> actorStateDic = new Dictionary<ConsumerStateType, ConsumerStateBase>();
 
         private string chargesUID = null;
@@ -34,7 +34,7 @@ namespace Consumer
         protected abstract void InitState();
         protected abstract void InitCurState();
 
-        private float calCulatePathLength = 0;
+        private float calculatedPathLength = 0;
 
         public ConsumerStateBase CurState { get; set; }
 
@@ -162,7 +162,7 @@ namespace Consumer
             CurState = null;
             actorStateDic = null;
             navMeshAgent = null;
-            compelete = null;
+            moveComplete = null;
         }
 
         /// <summary>
@@ -183,9 +183,9 @@ namespace Consumer
                 {
                     isMoving = false;
                     navMeshAgent.isStopped = true;
-                    if (compelete != null)
+                    if (moveComplete != null)
                     {
-                        compelete(null);
+                        moveComplete(null);
                     }
                 }
             }
@@ -208,7 +208,7 @@ namespace Consumer
         /// is never reset here. A disabled agent yields an empty path, so only the straight
         /// start-to-target distance is counted.
         /// </summary>
-        private void CalCulatePathLength(Vector3 targetPosition)
+        private void CalculatePathLength(Vector3 targetPosition)
         {
             NavMeshPath path = new NavMeshPath();
             if (navMeshAgent.enabled)
@@ -229,7 +229,7 @@ namespace Consumer
                 float d = Vector3.Distance(points[i], points[i + 1]);
                 totalPathLength += d;
             }
-            calCulatePathLength += totalPathLength;
+            calculatedPathLength += totalPathLength;
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace Consumer
             {
                 if (GameManager.inst.GetIsTestDistance)
                 {
-                    CalCulatePathLength(targetPosition);
+                    CalculatePathLength(targetPosition);
                 }
                 destination = targetPosition;
                 if (!isMoving)
@@ -263,7 +263,7 @@ namespace Consumer
                 }
                 // A later Move replaces this callback, so only the most recent caller is notified
                 // on arrival.
-                compelete = complete;
+                moveComplete = complete;
             }
             else
             {
@@ -443,8 +443,8 @@ namespace Consumer
         /// </summary>
         public void ActiveAnimator_Fitness(string animName, bool isActive)
         {
-            var deviseType = GetDeviceType(deviceControl != null ? deviceControl.soleID : null);
-            animName = string.Format("is{0}", deviseType);
+            var deviceType = GetDeviceType(deviceControl != null ? deviceControl.soleID : null);
+            animName = string.Format("is{0}", deviceType);
 
             int playBlend = 1;
 			

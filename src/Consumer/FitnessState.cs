@@ -12,7 +12,7 @@ namespace Consumer
         private Quaternion quaternion;
         ConsumerInteractiveGame consumerInteractiveGame;
 
-        private string uploadAniamtionTimerKey;
+        private string uploadAnimationTimerKey;
 
         /// <summary>
         /// Runs the 1.5-second upload animation first, and only then starts the workout, the
@@ -37,10 +37,10 @@ namespace Consumer
                 return;
             }
 
-            uploadAniamtionTimerKey = consumerControl.GetTimerKey + "Upload";
+            uploadAnimationTimerKey = consumerControl.GetTimerKey + "Upload";
             // This key differs from the usage timer key, so Exit can stop both timers
             // independently.
-            TimeHelper.inst.PlayTime(uploadAniamtionTimerKey, 1.5, _curTime => { OnUploadAnimationComplete(); });
+            TimeHelper.inst.PlayTime(uploadAnimationTimerKey, 1.5, _curTime => { OnUploadAnimationComplete(); });
             // 激活动画
             consumerControl.ActiveAnimator_UpLoad();
             EventManager.inst.Dispatch("FlushCurDeviceSerplusNumber", null);
@@ -77,7 +77,7 @@ namespace Consumer
         public override void Exit()
         {
             TimeHelper.inst.StopTime(consumerControl.GetTimerKey);
-            TimeHelper.inst.StopTime(uploadAniamtionTimerKey);
+            TimeHelper.inst.StopTime(uploadAnimationTimerKey);
             string orderId;
             consumerControl.Output(out orderId);
 
