@@ -317,17 +317,17 @@ public class ConsumerAttribute : CommonObjectBase
             return 0;
         }
 
-        decimal upgradeAssit = 0;           // 升级策划加成
-        decimal giftdagAssit = 1;           // 礼包加成
+        decimal upgradeAssist = 0;           // 升级策划加成
+        decimal giftBagAssist = 1;           // 礼包加成
         AdsItemBase adsBase;
         if (SingletonBehaviour<AdsManager>.inst.GetAdsControlItem(AdsType.GiftBag, out adsBase))
         {
             if (adsBase.state == AdsState.Active)
             {
-                giftdagAssit = 2;
+                giftBagAssist = 2;
             }
         }
-        outputValue = outputValue * (1 + upgradeAssit) * giftdagAssit;
+        outputValue = outputValue * (1 + upgradeAssist) * giftBagAssist;
         return outputValue;
     }
 
@@ -358,17 +358,17 @@ public class ConsumerAttribute : CommonObjectBase
                 return 0;
             }
 
-            decimal upgradeAssit = 0;           // 升级策划加成
-            decimal giftdagAssit = 1;           // 礼包加成
+            decimal upgradeAssist = 0;           // 升级策划加成
+            decimal giftBagAssist = 1;           // 礼包加成
             AdsItemBase adsBase;
             if (SingletonBehaviour<AdsManager>.inst.GetAdsControlItem(AdsType.GiftBag, out adsBase))
             {
                 if (adsBase.state == AdsState.Active)
                 {
-                    giftdagAssit = 2;
+                    giftBagAssist = 2;
                 }
             }
-            outputValue = outputValue * (1 + upgradeAssit) * giftdagAssit;
+            outputValue = outputValue * (1 + upgradeAssist) * giftBagAssist;
             return outputValue;
         }
     }
