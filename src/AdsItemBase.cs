@@ -281,7 +281,7 @@ public class AdsItemBase
             // Before the guide is done, every ad is hidden except SpeedUp at guide step 6.
             if (!SingletonBehaviour<GuideManager>.inst.IsCompleteAllGuide)
             {
-                if (type == AdsType.SpeedUp && SingletonBehaviour<GuideManager>.inst.GetCurIsTrigget && SingletonBehaviour<GuideManager>.inst.GetCurGuideIndex == 6)
+                if (type == AdsType.SpeedUp && SingletonBehaviour<GuideManager>.inst.GetCurIsTrigger && SingletonBehaviour<GuideManager>.inst.GetCurGuideIndex == 6)
                 {
                     totalSeconds = _1;
                     return AdsState.Show;

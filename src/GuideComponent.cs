@@ -105,7 +105,7 @@ public class GuideComponent : MonoBehaviour
     private void Start()
     {
         //  當前是引導中
-        if (SingletonBehaviour<GuideManager>.inst.GetCurIsTrigget)
+        if (SingletonBehaviour<GuideManager>.inst.GetCurIsTrigger)
         {
             this.OnActive(SingletonBehaviour<GuideManager>.inst.GetCurGuideIndex);
         }

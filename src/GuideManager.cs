@@ -39,20 +39,20 @@ public class GuideManager : SingletonBehaviour<GuideManager>
     public bool IsCompleteAllGuide
     {
         // Always true. Because of this, Init registers no listener, GamePlay and NextGuide return
-        // at once, and GetCurIsTrigget is false.
+        // at once, and GetCurIsTrigger is false.
         get
         {
             return true;
         }
     }
 
-    public bool GetIsTrigget(int index)
+    public bool GetIsTrigger(int index)
     {
         // Throws KeyNotFoundException for an index that has no config entry.
         return GetGuideBaseDic[index].IsTrigger;
     }
 
-    public bool GetCurIsTrigget
+    public bool GetCurIsTrigger
     {
         get
         {
