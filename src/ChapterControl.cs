@@ -1683,7 +1683,7 @@ public class ChapterControl : CommonObjectBase {
 		}
 	}
 
-	public double GetOfflinTimeMax{
+	public double GetOfflineTimeMax{
 		get{
 			var configDate = ConfigChapter.Tem (new object[]{ soleID });
 			if (configDate == null) {
@@ -1731,8 +1731,8 @@ public class ChapterControl : CommonObjectBase {
 			return;
 		}
 
-		if(time > GetOfflinTimeMax){
-			time = GetOfflinTimeMax;
+		if(time > GetOfflineTimeMax){
+			time = GetOfflineTimeMax;
 		}
 
 		decimal output = 0;

@@ -184,7 +184,7 @@ public class UIOfflineEarningsPopWindowDrawCard : UIBase
             view._Text_CurTime.text = string.Format(ConfigManager.inst.GetLanguage("OfflineCurTimeDesctibe"), timeStr); // 2天 18小时 15分 14秒
         }
 
-        if (AuHelper.TryTimeDoubleToString_Common(SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.GetOfflinTimeMax, out string maxTime))
+        if (AuHelper.TryTimeDoubleToString_Common(SingletonBehaviour<ChapterManager>.inst.GetCurChapterControl.GetOfflineTimeMax, out string maxTime))
         {
             // DiamondGetValue also serves here as the language key for the max-time label, so
             // changing the price changes this key as well.
