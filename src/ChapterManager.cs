@@ -435,8 +435,8 @@ public class ChapterManager : SingletonBehaviour<ChapterManager> {
                         if (isActive) {
                             // The visible model's NavMeshSurface sets the agent type customers
                             // walk with. This assumes every model has one in its children.
-                            var naveSurf = obj.Value.gameObject.GetComponentInChildren<UnityEngine.AI.NavMeshSurface>();
-                            CurAgentTypeID = naveSurf.agentTypeID;
+                            var navMeshSurface = obj.Value.gameObject.GetComponentInChildren<UnityEngine.AI.NavMeshSurface>();
+                            CurAgentTypeID = navMeshSurface.agentTypeID;
                             ConsumerManager.inst.SetAgentType(CurAgentTypeID);
                         }
                     }
