@@ -1652,14 +1652,14 @@ public class ChapterControl : CommonObjectBase {
 		get{
 			int len = 0;
 			int lenSteroidsCount = 0;
-			var enumelator = GetAttributeInfoDic.GetEnumerator ();
-			while (enumelator.MoveNext ()) {
-				if (enumelator.Current.Value.isUnlock) {
-					lenSteroidsCount += enumelator.Current.Value.level;
+			var enumerator = GetAttributeInfoDic.GetEnumerator ();
+			while (enumerator.MoveNext ()) {
+				if (enumerator.Current.Value.isUnlock) {
+					lenSteroidsCount += enumerator.Current.Value.level;
 				}
 				// Maximum levels are counted for locked buildings too, so a locked building keeps
 				// the chapter incomplete.
-				len += enumelator.Current.Value.GetLevelMax;
+				len += enumerator.Current.Value.GetLevelMax;
 			}
 			return new int[]{ len , lenSteroidsCount };
 		}
@@ -1781,8 +1781,8 @@ public class ChapterControl : CommonObjectBase {
 			// lastLevel is never assigned in this class, so once level is non-zero the config is
 			// looked up again on every call.
 			if (string.IsNullOrEmpty (need)|| lastLevel != level) {
-				var enu = ConfigValueGrowthFactor.Tem (new object[]{ level }) ;
-				if (enu == null) {
+				var config = ConfigValueGrowthFactor.Tem (new object[]{ level }) ;
+				if (config == null) {
 					// A missing growth-factor row reads as a requirement of "0", which
 					// IsCanLevelUp treats as already met.
 					return "0";
@@ -1792,16 +1792,16 @@ public class ChapterControl : CommonObjectBase {
 				need = "0";
 				switch (soleID) {
 				case "chapter:1":
-					need = enu.chapterUpgradeNeedExp_1;
+					need = config.chapterUpgradeNeedExp_1;
 					break;
 				case "chapter:2":
-					need = enu.chapterUpgradeNeedExp_2;
+					need = config.chapterUpgradeNeedExp_2;
 					break;
 				case "chapter:3":
-					need = enu.chapterUpgradeNeedExp_3;
+					need = config.chapterUpgradeNeedExp_3;
 					break;
 				case "chapter:4":
-					need = enu.chapterUpgradeNeedExp_4;
+					need = config.chapterUpgradeNeedExp_4;
 					break;
 				}
 				return need;
