@@ -356,7 +356,7 @@ public class ChargesControl : ChargesBase
         obj.transform.localRotation = new Quaternion();
         obj.transform.localScale = localScale;
         // Puts the model on layer 8 so layer-based raycasts and cameras treat it as a device.
-        obj.layer = 8;
+        obj.layer = GameManager.layer_Model;
 
         return obj;
     }

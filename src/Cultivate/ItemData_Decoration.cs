@@ -36,7 +36,7 @@ namespace Cultivate
                             Transform[] allChildTransform = tempObj.transform.GetComponentsInChildren<Transform>(true);
                             for (int i = 0; i < allChildTransform.Length; i++)
                             {
-                                allChildTransform[i].gameObject.layer = 8;
+                                allChildTransform[i].gameObject.layer = GameManager.layer_Model;
                             }
 
                             // The model is placed from the first point record only; any further
@@ -80,7 +80,7 @@ namespace Cultivate
                             Transform[] allChildTransform = tempObj.transform.GetComponentsInChildren<Transform>(true);
                             for (int i = 0; i < allChildTransform.Length; i++)
                             {
-                                allChildTransform[i].gameObject.layer = 8;
+                                allChildTransform[i].gameObject.layer = GameManager.layer_Model;
                             }
 
                             ChapterData.CommonPointData firstData = outData.assetDate.GetFirstPointData();
