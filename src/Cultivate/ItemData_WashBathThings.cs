@@ -118,7 +118,7 @@ namespace Cultivate
                     if (showDescribe.Contains("{0}"))
                     {
                         // The ad entry puts 10 into {0} instead of the name.
-                        showDescribe = string.Format(showDescribe, isAdsGet? 10.ToString(): GetName);
+                        showDescribe = string.Format(showDescribe, isAdsGet? CultivateManager.watchAdsGetWashBathThingNumber.ToString(): GetName);
                     }
                 }
                 return showDescribe;
