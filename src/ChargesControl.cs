@@ -85,8 +85,7 @@ public class ChargesControl : ChargesBase
 
     public bool OnUpgrade(string modelName)
     {
-        bool android = RefreshModel(modelName);
-        return android;
+        return RefreshModel(modelName);
     }
 
     public bool OnUpgrade()
