@@ -1439,7 +1439,7 @@ public class ChapterControl : CommonObjectBase {
 			decimal coefficient = SingletonBehaviour<ConsumerManager>.inst.GetAllOutput;
 			decimal consumeCount = SingletonBehaviour<ConsumerManager>.inst.GetCurUnlockCount;
 			decimal useConsumeTime = (decimal)GetOtherValue_UseDeviceTime;
-			decimal chargesLevel = (decimal)GetAttributeInfoDic["103"].GetLevel;
+			decimal chargesLevel = GetAttributeInfoDic["103"].GetLevel;
 			// decimal.Parse throws if the vending value is null, which GetVendingOtherValue
 			// returns on a parse failure, and also if the time base config is missing.
 			decimal		currentOutputValue = decimal.Parse(GetVendingOtherValue);
@@ -1457,7 +1457,7 @@ public class ChapterControl : CommonObjectBase {
 		// Only the output total comes from the given chapter.
 		decimal consumeCount = SingletonBehaviour<ConsumerManager>.inst.GetCurUnlockCount;
 		decimal useConsumeTime = (decimal)GetOtherValue_UseDeviceTime;
-		decimal chargesLevel = (decimal)GetAttributeInfoDic["103"].GetLevel;
+		decimal chargesLevel = GetAttributeInfoDic["103"].GetLevel;
 		decimal		currentOutputValue = decimal.Parse(GetVendingOtherValue);
 		decimal outputTimeBaseValue = decimal.Parse (VendingOutputTimeBase);
 		return ((coefficient/consumeCount)/useConsumeTime*chargesLevel + currentOutputValue/outputTimeBaseValue).ToString("0.##");

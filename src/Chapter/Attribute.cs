@@ -354,7 +354,7 @@ namespace Chapter
                 if (otherValue.level != GetLevel)
                 {
                     decimal value = (decimal)configureData.baseValue;
-                    value += (decimal)configureData._a * (decimal)(GetLevel - configureData.intiLevel);
+                    value += (decimal)configureData._a * (GetLevel - configureData.intiLevel);
                     otherValue.level = GetLevel;
                     otherValue.value = value.ToString();
                 }
@@ -972,7 +972,7 @@ namespace Chapter
                         Debug.LogError(" config is null !  < item2 >");
                     }
                     otherValue.level = GetLevel;
-                    float result = (float)baseValue;
+                    float result = baseValue;
                     ConfigValueGrowthFactor growthFactor = null;
                     // Adds each level's item2 factor, intiLevel included, onto baseValue. A
                     // missing factor row reuses the previous _a.
@@ -1038,7 +1038,7 @@ namespace Chapter
                     Debug.LogError(string.Format("<{0}>  -- !!!", otherValue));
                     return 0;
                 }
-                float baseValue = (float)GetCreateConsumerIntervalTimeValue.baseValue;
+                float baseValue = GetCreateConsumerIntervalTimeValue.baseValue;
                 // The spawn rate 1/base is raised by (1 + bonus), so the interval is base / (1 +
                 // bonus). Example: base 2 with bonus 0.5 gives about 1.33. A parse failure returns
                 // 0.
