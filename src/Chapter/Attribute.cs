@@ -176,7 +176,7 @@ namespace Chapter
                     double resultValue = 0;
                     for (int index = intiLevel; index <= GetLevel; index++)
                     {
-                        needValueBase = gv(index - intiLevel, out _a);
+                        needValueBase = GetUpgradeNeedGrowthFactor(index - intiLevel, out _a);
                         if (index <= intiLevel)
                         {
                             resultValue = _a * baseValue;
@@ -354,7 +354,7 @@ namespace Chapter
                 if (otherValue.level != GetLevel)
                 {
                     decimal value = (decimal)configureData.baseValue;
-                    value += (decimal)configureData._a * (decimal)(GetLevel - configureData.intiLevel);
+                    value += (decimal)configureData._a * (GetLevel - configureData.intiLevel);
                     otherValue.level = GetLevel;
                     otherValue.value = value.ToString();
                 }
@@ -383,7 +383,7 @@ namespace Chapter
         /// needValueBase. The two names are swapped at the call site, where the return lands in
         /// needValueBase and the out value lands in _a.
         /// </summary>
-        private float gv(int level, out float needValueBase)
+        private float GetUpgradeNeedGrowthFactor(int level, out float needValueBase)
         {
             needValueBase = 0;
             ConfigValueGrowthFactor configValue = ConfigValueGrowthFactor.Tem(level);
@@ -556,7 +556,7 @@ namespace Chapter
                     double resultValue = 0;
                     for (int index = intiLevel; index <= GetLevel; index++)
                     {
-                        needValueBase = gw(index, out _a);
+                        needValueBase = GetUpgradeNeedGrowthFactor(index, out _a);
 
                         // Unlike the base class, the seed step is at index 1 rather than
                         // intiLevel. If intiLevel is above 1, no seed step runs and the result
@@ -591,7 +591,7 @@ namespace Chapter
             }
         }
 
-        private float gw(int level, out float needValueBase)
+        private float GetUpgradeNeedGrowthFactor(int level, out float needValueBase)
         {
             needValueBase = 0;
             ConfigValueGrowthFactor configValue = ConfigValueGrowthFactor.Tem(level);
@@ -661,7 +661,7 @@ namespace Chapter
                     double resultValue = 0;
                     for (int index = intiLevel; index <= GetLevel; index++)
                     {
-                        needValueBase = gx(index, out _a);
+                        needValueBase = GetUpgradeNeedGrowthFactor(index, out _a);
                         if (index <= 1)
                         {
                             resultValue = _a * baseValue;
@@ -738,7 +738,7 @@ namespace Chapter
             SingletonBehaviour<ConsumerManager>.inst.SetUseDeviceTime(chapter.GetOtherValue_UseDeviceTime);
         }
 
-        private float gx(int level, out float needValueBase)
+        private float GetUpgradeNeedGrowthFactor(int level, out float needValueBase)
         {
             needValueBase = 0;
             ConfigValueGrowthFactor configValue = ConfigValueGrowthFactor.Tem(level);
@@ -812,7 +812,7 @@ namespace Chapter
                     double resultValue = 0;
                     for (int index = intiLevel; index <= last; index++)
                     {
-                        needValueBase = gy(index, out _a);
+                        needValueBase = GetLastUpgradeNeedGrowthFactor(index, out _a);
                         if (index <= 1)
                         {
                             resultValue = _a * baseValue;
@@ -852,7 +852,7 @@ namespace Chapter
                     double resultValue = 0;
                     for (int index = intiLevel; index <= GetLevel; index++)
                     {
-                        needValueBase = gz(index, out _a);
+                        needValueBase = GetUpgradeNeedGrowthFactor(index, out _a);
                         if (index <= 1)
                         {
                             resultValue = _a * baseValue;
@@ -902,7 +902,7 @@ namespace Chapter
             }
         }
 
-        private float gy(int level, out float needValueBase)
+        private float GetLastUpgradeNeedGrowthFactor(int level, out float needValueBase)
         {
             needValueBase = 0;
             ConfigValueGrowthFactor configValue = ConfigValueGrowthFactor.Tem(level);
@@ -916,7 +916,7 @@ namespace Chapter
             }
             return 0;
         }
-        private float gz(int level, out float needValueBase)
+        private float GetUpgradeNeedGrowthFactor(int level, out float needValueBase)
         {
             needValueBase = 0;
             ConfigValueGrowthFactor configValue = ConfigValueGrowthFactor.Tem(level);
@@ -972,7 +972,7 @@ namespace Chapter
                         Debug.LogError(" config is null !  < item2 >");
                     }
                     otherValue.level = GetLevel;
-                    float result = (float)baseValue;
+                    float result = baseValue;
                     ConfigValueGrowthFactor growthFactor = null;
                     // Adds each level's item2 factor, intiLevel included, onto baseValue. A
                     // missing factor row reuses the previous _a.
@@ -1038,7 +1038,7 @@ namespace Chapter
                     Debug.LogError(string.Format("<{0}>  -- !!!", otherValue));
                     return 0;
                 }
-                float baseValue = (float)GetCreateConsumerIntervalTimeValue.baseValue;
+                float baseValue = GetCreateConsumerIntervalTimeValue.baseValue;
                 // The spawn rate 1/base is raised by (1 + bonus), so the interval is base / (1 +
                 // bonus). Example: base 2 with bonus 0.5 gives about 1.33. A parse failure returns
                 // 0.
