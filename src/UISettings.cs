@@ -42,14 +42,14 @@ public class UISettings : UIBase
         });
 
         view._Text_Title.text = ConfigManager.inst.GetLanguage("SettingUITitle");
-        string txttt0 = ConfigManager.inst.GetLanguage("Off");
-        view._Text_Item1OffBtnName.text = txttt0;
-        view._Text_Item2OffBtnName.text = txttt0;
-        view._Text_Item3OffBtnName.text = txttt0;
-        string txttt1 = ConfigManager.inst.GetLanguage("On");
-        view._Text_Item1OnBtnName.text = txttt1;
-        view._Text_Item2OnBtnName.text = txttt1;
-        view._Text_Item3OnBtnName.text = txttt1;
+        string offText = ConfigManager.inst.GetLanguage("Off");
+        view._Text_Item1OffBtnName.text = offText;
+        view._Text_Item2OffBtnName.text = offText;
+        view._Text_Item3OffBtnName.text = offText;
+        string onText = ConfigManager.inst.GetLanguage("On");
+        view._Text_Item1OnBtnName.text = onText;
+        view._Text_Item2OnBtnName.text = onText;
+        view._Text_Item3OnBtnName.text = onText;
 
         view._Text_Item1Name.text = ConfigManager.inst.GetLanguage("sound");
         view._Text_Item2Name.text = ConfigManager.inst.GetLanguage("music");
