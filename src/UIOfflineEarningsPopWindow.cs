@@ -5,7 +5,7 @@ public class UIOfflineEarningsPopWindow : UIBase
 {
     ChapterControl chapterControl;
     string commonEarning;
-    string offlinTime;
+    string offlineTime;
     string adsEarning;
     private UIOfflineEarningsPopWindow_View view;
 
@@ -74,7 +74,7 @@ public class UIOfflineEarningsPopWindow : UIBase
         string[] count = commonEarning.Split(':');
 
         commonEarning = count[0];
-        offlinTime = count[1];
+        offlineTime = count[1];
 
         if (!AuHelper.TryStringToString(commonEarning, out string str))
         {

@@ -5,14 +5,14 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 
-using DrawCardEnum = ChapterManager.OfflineEarningType;
+using OfflineEarningType = ChapterManager.OfflineEarningType;
 
 public class UIOfflineEarningsPopWindowDrawCard : UIBase
 {
     private ChapterControl chapterControl;
 
     private string commonEarning;
-    private string offlinTime;
+    private string offlineTime;
     private string adsEarning;
 
     private UIOfflineEarningsPopWindowDrawCard_View view;
@@ -70,14 +70,14 @@ public class UIOfflineEarningsPopWindowDrawCard : UIBase
     {
         SingletonBehaviour<ChapterManager>.inst.MinusToken(DiamondGetValue);
         AuHelper.MtTack("useDiamond", DiamondGetValue, 5, null, AuHelper.GetCurAccumulativeTime, null);
-        chapterControl.GetOfflineEarning(DrawCardEnum.Common, adsEarning);
+        chapterControl.GetOfflineEarning(OfflineEarningType.Common, adsEarning);
         Close();
 
         SingletonTemplate<EventManager>.inst.Dispatch("ShowRewardCoinEffect");
     }
     private void CommonGet()
     {
-        chapterControl.GetOfflineEarning(DrawCardEnum.Common, commonEarning);
+        chapterControl.GetOfflineEarning(OfflineEarningType.Common, commonEarning);
         Close();
 
         SingletonTemplate<EventManager>.inst.Dispatch("ShowRewardCoinEffect");
@@ -97,7 +97,7 @@ public class UIOfflineEarningsPopWindowDrawCard : UIBase
                (_null) =>
             {
                 AppsFlyerEventHelper.TrackEvent("get_rewards");
-                chapterControl.GetOfflineEarning(DrawCardEnum.Ads, adsEarning);
+                chapterControl.GetOfflineEarning(OfflineEarningType.Ads, adsEarning);
                 Close();
                 SingletonTemplate<EventManager>.inst.Dispatch("ShowRewardCoinEffect");
             }
@@ -153,7 +153,7 @@ public class UIOfflineEarningsPopWindowDrawCard : UIBase
 
         commonEarning = splitArray[0];
 
-        offlinTime = splitArray[1];
+        offlineTime = splitArray[1];
 
         string commonEarning_Str;
         // goldFarmingGoldProduce 计算之后的离线收益 && offlineTime 当前离线时间
@@ -167,17 +167,17 @@ public class UIOfflineEarningsPopWindowDrawCard : UIBase
         view._Text_GetCoinValue.text = commonEarning_Str; // 金币数量
 
         // decimal keeps the tripled amount exact; for example "1500" becomes "4500".
-        if (!decimal.TryParse(commonEarning, out decimal commont_Decimal))
+        if (!decimal.TryParse(commonEarning, out decimal commonEarning_Decimal))
         {
             Debug.LogError(" 收益值转化失败 <" + commonEarning + ">!!!");
             return;
         }
 
-        adsEarning = (commont_Decimal * 3).ToString();
+        adsEarning = (commonEarning_Decimal * 3).ToString();
 
         var d = 0d;
         // An unparsable time keeps the previous label text instead of failing the open.
-        if (double.TryParse(offlinTime, out d)
+        if (double.TryParse(offlineTime, out d)
             && AuHelper.TryTimeDoubleToString_Common(d, out string timeStr)
         )
         {
