@@ -26,8 +26,7 @@ namespace UICultivate
                 Debug.LogErrorFormat("刷新顶部按钮样式失败，因为传入的UICultivateManagerItemBase对象为空！");
                 return;
             }
-            var groupItem = itemBase;
-            var curUIState = groupItem.GetCurState;
+            var curUIState = itemBase.GetCurState;
             if (curUIState == UIItemBase.UIState.Unlocked)
             {
                 ActionGameObject(false);
@@ -36,28 +35,28 @@ namespace UICultivate
             ActionGameObject(true);
             // Each part is reapplied only when the new string differs and is non-empty, so an
             // empty value keeps the last one shown.
-            if (gc(ref name, groupItem.GetTopButtonName(curUIState)))
+            if (TrySetValue(ref name, itemBase.GetTopButtonName(curUIState)))
             {
                 if (btnName)
                 {
                     btnName.text = name;
                 }
             }
-            if (gc(ref bg, groupItem.GetTopButtonBg(curUIState)))
+            if (TrySetValue(ref bg, itemBase.GetTopButtonBg(curUIState)))
             {
                 if (btnBg)
                 {
                     btnBg.sprite = SingletonTemplate<LoadAssetManager>.inst.LoadUISprite(bg);
                 }
             }
-            if (gc(ref icon, groupItem.GetTopButtonIcon(curUIState)))
+            if (TrySetValue(ref icon, itemBase.GetTopButtonIcon(curUIState)))
             {
                 if (btnIcon)
                 {
                     btnIcon.sprite = SingletonTemplate<LoadAssetManager>.inst.LoadUISprite(icon);
                 }
             }
-            if (gc(ref value, groupItem.GetTopButtonValue(curUIState)))
+            if (TrySetValue(ref value, itemBase.GetTopButtonValue(curUIState)))
             {
                 if (btnValue)
                 {
@@ -67,10 +66,10 @@ namespace UICultivate
 
             if (btnOnClick == null) btnOnClick = new OnClick_CallBack();
             // The click callback is rebound only when the item's soleID changes.
-            if (btnOnClick.soleID != groupItem.info.soleID)
+            if (btnOnClick.soleID != itemBase.info.soleID)
             {
-                btnOnClick.soleID = groupItem.info.soleID;
-                btnOnClick.callBack = groupItem.TopBtnOnClick_CallBack;
+                btnOnClick.soleID = itemBase.info.soleID;
+                btnOnClick.callBack = itemBase.TopBtnOnClick_CallBack;
             }
         }
 
@@ -85,7 +84,7 @@ namespace UICultivate
         /// Returns true and copies only when targetValue is non-empty and differs: "a" over "a" or
         /// "" over "a" returns false.
         /// </summary>
-        internal static bool gc(ref string rootValue,string targetValue)
+        internal static bool TrySetValue(ref string rootValue,string targetValue)
         {
             if (rootValue != targetValue && !string.IsNullOrEmpty(targetValue))
             {
