@@ -63,11 +63,11 @@ public class ModelToIcon_Card
     /// <summary>
     /// 获得字记录长宽
     /// </summary>
-    float iconWhite = 324f;
+    float iconWidth = 324f;
     /// <summary>
     /// 获得高记录
     /// </summary>
-    float iconHight = 384f;
+    float iconHeight = 384f;
 
 
     /// <summary>
@@ -137,7 +137,7 @@ public class ModelToIcon_Card
                 camera.orthographicSize = camera.orthographicSize * modelScale;
                 // The texture is sized from the width and height current on first access, set in
                 // the constructor, and is released in Kill.
-                camera.targetTexture = new RenderTexture((int)iconWhite, (int)iconHight, 16);
+                camera.targetTexture = new RenderTexture((int)iconWidth, (int)iconHeight, 16);
             }
             return camera;
         }
@@ -167,8 +167,8 @@ public class ModelToIcon_Card
 
     public ModelToIcon_Card(string modelID,RawImage icon, Vector2 size,float modelScale = 1f)
     {
-        iconWhite = size.x;
-        iconHight = size.y;
+        iconWidth = size.x;
+        iconHeight = size.y;
         iconPrefabName = modelID;
         if (GetCameraObj)
         {
@@ -184,18 +184,18 @@ public class ModelToIcon_Card
             // scale, so a second call compounds it.
             SetModelScale(modelID,modelScale);
             SetModelScale("Base", modelScale);
-            PlayAniamtion(modelID);
+            PlayAnimation(modelID);
         }
         if (GetCamera)
         {
             icon.texture = GetCamera.targetTexture;
             // Changing the anchors would move the icon, so the position is saved first and
             // restored afterwards.
-            var sizeDeltaCache = icon.rectTransform.anchoredPosition;
+            var anchoredPositionCache = icon.rectTransform.anchoredPosition;
             icon.rectTransform.sizeDelta = size;
             icon.rectTransform.anchorMax = new Vector2(0.5f, 0.5f);
             icon.rectTransform.anchorMin = new Vector2(0.5f, 0.5f);
-            icon.rectTransform.anchoredPosition = sizeDeltaCache;
+            icon.rectTransform.anchoredPosition = anchoredPositionCache;
         }
     }
     /// <summary>
@@ -226,7 +226,7 @@ public class ModelToIcon_Card
         } 
     }
 
-    private void PlayAniamtion(string modelID)
+    private void PlayAnimation(string modelID)
     {
         //根据当前动画库求得到当前状态
         int indexOf = modelID.IndexOf("_");
@@ -234,9 +234,9 @@ public class ModelToIcon_Card
         // whole id is parsed.
         if(int.TryParse(modelID.Remove(0, indexOf + 1), out int curState))
         {
-            if (GetAniamtion)
+            if (GetAnimation)
             {
-                GetAniamtion.SetFloat("Blend",curState);
+                GetAnimation.SetFloat("Blend",curState);
             }
 
         }
@@ -245,7 +245,7 @@ public class ModelToIcon_Card
     /// <summary>
     /// 查找第一个合适组件 查找最上层的动画控制器
     /// </summary>
-    public Animator GetAniamtion
+    public Animator GetAnimation
     {
         get
         {
