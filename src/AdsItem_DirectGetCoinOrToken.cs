@@ -55,7 +55,7 @@ public class AdsItem_DirectGetCoinOrToken : AdsItemBase
             {
                 configList_Money = new List<ConfigDirectGetCoinOrToken>();
                 // The list read from the "ads" config replaces the empty list made just above.
-                configList_Money = (List<ConfigDirectGetCoinOrToken>)ConfigDirectGetCoinOrToken.Lis("ads");
+                configList_Money = ConfigDirectGetCoinOrToken.Lis("ads");
             }
             return configList_Money;
         }
@@ -103,7 +103,7 @@ public class AdsItem_DirectGetCoinOrToken : AdsItemBase
             if(configList_Diamond == null)
             {
                 configList_Diamond = new List<ConfigDirectGetCoinOrToken>();
-                configList_Diamond = (List<ConfigDirectGetCoinOrToken>)ConfigDirectGetCoinOrToken.Lis("diamond");
+                configList_Diamond = ConfigDirectGetCoinOrToken.Lis("diamond");
             }
             return configList_Diamond;
         }

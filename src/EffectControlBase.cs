@@ -76,10 +76,10 @@ public class EffectControlBase
             // is never handed back to its pool.
             if (info.showTime > 0)
             {
-                SingletonBehaviour<TimeHelper>.inst.PlayTime(GetTimerKey, info.showTime, (Handler)( (object param) => {
+                SingletonBehaviour<TimeHelper>.inst.PlayTime(GetTimerKey, info.showTime, (object param) => {
                        Kill();
                        return; 
-                }));
+                });
             }
         }
     }

@@ -43,12 +43,12 @@ public class Threed_Trigger : MonoBehaviour, IBeginDragHandler, IDragHandler, IE
 
 		if (!standaloneInputModule)
 		{
-			standaloneInputModule = gameObject.AddComponent<StandaloneInputModule>() as StandaloneInputModule;
+			standaloneInputModule = gameObject.AddComponent<StandaloneInputModule>();
 		}
 
 		if (!boxCollider)
 		{
-			boxCollider = gameObject.AddComponent<BoxCollider>() as BoxCollider;
+			boxCollider = gameObject.AddComponent<BoxCollider>();
 		}
 	}
 	#endregion

@@ -170,14 +170,14 @@ public class UIGetCardShow : UIBase
             // highest level reached, or the index throws.
             int number = (int)Mathf.Ceil(rootValue);
             int level = curData.oldLevel;
-            int needNumber = (int)curData.needValueList[level];
+            int needNumber = curData.needValueList[level];
             while (number >= needNumber)
             {
                 number = number - needNumber;
                 rootValue = rootValue - needNumber;
 
                 level++;
-                needNumber = (int)curData.needValueList[level];
+                needNumber = curData.needValueList[level];
             }
 
             this.SetSliderFill(number, needNumber, level, rootValue);
