@@ -252,15 +252,15 @@ public class AdsItemBase
     {
         get
         { 
-            var _1 = RefreshAdsState(out var o);
-            bool _2 = _1 == AdsState.Show;
+            var curState = RefreshAdsState(out var o);
+            bool isShow = curState == AdsState.Show;
 
-            if (!_2)
+            if (!isShow)
             {
-                Debug.Log(" 当前状态：<" + _1.ToString() + "> , 不允许激活广告！");
+                Debug.Log(" 当前状态：<" + curState.ToString() + "> , 不允许激活广告！");
             }
 
-            return _2;
+            return isShow;
         }
     }
 
@@ -275,18 +275,18 @@ public class AdsItemBase
     public virtual AdsState RefreshAdsState(out double totalSeconds)
         {
             totalSeconds = 0;
-            double _1 = GetTimeDic[AdsState.Active];            // 激活时间
-            double _2 = GetTimeDic[AdsState.CD];                // cd时间
+            double activeTime = GetTimeDic[AdsState.Active];            // 激活时间
+            double cdTime = GetTimeDic[AdsState.CD];                // cd时间
             #region 未完成新手引导
             // Before the guide is done, every ad is hidden except SpeedUp at guide step 6.
             if (!SingletonBehaviour<GuideManager>.inst.IsCompleteAllGuide)
             {
                 if (type == AdsType.SpeedUp && SingletonBehaviour<GuideManager>.inst.GetCurIsTrigget && SingletonBehaviour<GuideManager>.inst.GetCurGuideIndex == 6)
                 {
-                    totalSeconds = _1;
+                    totalSeconds = activeTime;
                     return AdsState.Show;
                 }
-                totalSeconds = _1;
+                totalSeconds = activeTime;
                 return AdsState.Default;
             }
             #endregion
@@ -307,10 +307,10 @@ public class AdsItemBase
 
             TimeSpan afterTimeSpan = GameManager.inst.GetCurDateTime - GetActiveDate;
             // Example: Active 60, CD 300, 100 s elapsed gives 40, then -260, so the state is CD.
-            totalSeconds = afterTimeSpan.TotalSeconds - _1;
+            totalSeconds = afterTimeSpan.TotalSeconds - activeTime;
             if (totalSeconds > 0)
             {
-                totalSeconds -= _2;
+                totalSeconds -= cdTime;
                 if (totalSeconds > 0)
                 {
                     state = AdsState.Show;

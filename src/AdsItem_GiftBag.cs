@@ -68,9 +68,9 @@ public class AdsItem_GiftBag : AdsItemBase
             {
                 // With watchMaxNumber 5 the reward unlocks at 5, 10, 15 views, and only while it
                 // has not been claimed.
-                bool _1 = GetWatchNumber > 0;
-                bool _2 = GetWatchNumber % watchMaxNumber == 0;
-                return _1 && _2 && !IsGetReward_WatchNumber;
+                bool hasWatched = GetWatchNumber > 0;
+                bool reachedWatchMax = GetWatchNumber % watchMaxNumber == 0;
+                return hasWatched && reachedWatchMax && !IsGetReward_WatchNumber;
             }
         }
 
@@ -84,12 +84,12 @@ public class AdsItem_GiftBag : AdsItemBase
         this.maxActiveTime = 60.0f * 60 * 6;
         this.watchMaxNumber = 5;
 
-        float old_64 = 0;
+        float oldActiveTime = 0;
         string old_string;
         // A stored active time overrides the config value; without one, 0 is used.
         if (SingletonTemplate<DataManager>.inst.GetData(GetLocalDataKey_ActiveTime, out old_string))
         {
-            if (!float.TryParse(old_string, out old_64))
+            if (!float.TryParse(old_string, out oldActiveTime))
             {
                 Debug.LogError("<" + old_string + ">float 转化失败！");
                 // Returning here skips loading the claim flag and the cooldown date as well.
@@ -100,7 +100,7 @@ public class AdsItem_GiftBag : AdsItemBase
         // constructor stay.
         SetTimeDic(new Dictionary<AdsState, double>()
             {
-                { AdsState.Active,old_64 },
+                { AdsState.Active,oldActiveTime },
                 { AdsState.CD, -1} ,
                 { AdsState.Show, -1},
                 { AdsState.Start, -1 },

@@ -185,12 +185,12 @@ public class UIGetCardShow : UIBase
         this.SliderFillTweenAnimation.Play();
 
         // Language key "9" is used by default and "10" for Consumer cards.
-        string v = "9";
+        string languageKey = "9";
         if (curData.GetConfigData.cardType == Card.CardType.Consumer.ToString())
         {
-            v = "10";
+            languageKey = "10";
         }
-        view._Text_EarningsType.text = ConfigManager.inst.GetLanguage(v);
+        view._Text_EarningsType.text = ConfigManager.inst.GetLanguage(languageKey);
 
         //  设置 模型
         this.modelToIcon_Player = new ModelToIcon_Card(curData.GetConfigData.modelName, this.view._RawImg_Model, new Vector2(1000, 1000), 1);

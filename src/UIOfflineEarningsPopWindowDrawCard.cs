@@ -175,10 +175,10 @@ public class UIOfflineEarningsPopWindowDrawCard : UIBase
 
         adsEarning = (commonEarning_Decimal * 3).ToString();
 
-        var d = 0d;
+        var offlineSeconds = 0d;
         // An unparsable time keeps the previous label text instead of failing the open.
-        if (double.TryParse(offlineTime, out d)
-            && AuHelper.TryTimeDoubleToString_Common(d, out string timeStr)
+        if (double.TryParse(offlineTime, out offlineSeconds)
+            && AuHelper.TryTimeDoubleToString_Common(offlineSeconds, out string timeStr)
         )
         {
             view._Text_CurTime.text = string.Format(ConfigManager.inst.GetLanguage("OfflineCurTimeDesctibe"), timeStr); // 2天 18小时 15分 14秒

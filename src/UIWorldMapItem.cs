@@ -83,13 +83,13 @@ public class UIWorldMapItem
 		}
 
 		// The travel button appears only for an unlocked chapter that is not the current one.
-		bool b = false;
+		bool isShowLoadSceneBtn = false;
 		if(info.unlock && !info.isOn){
-			b = true;
+			isShowLoadSceneBtn = true;
 		}
-		if(view._GO_Btn_LoaaScene.activeSelf != b)
+		if(view._GO_Btn_LoaaScene.activeSelf != isShowLoadSceneBtn)
 		{
-			view._GO_Btn_LoaaScene.SetActive (b);
+			view._GO_Btn_LoaaScene.SetActive (isShowLoadSceneBtn);
 		}
 		// Handlers are taken only from the first info that supplies them. Later Show calls with
 		// another chapter keep the first chapter's callbacks.
