@@ -94,13 +94,13 @@ public class Threed_Trigger : MonoBehaviour, IBeginDragHandler, IDragHandler, IE
 			{
 				// Loaded and instantiated once. If the prefab is missing, null is returned and the
 				// load is tried again on the next access.
-				GameObject tempPrafeb = SingletonTemplate<LoadAssetManager>.inst.LoadPrefab(VendingEffectPrefabName, LoadAssetManager.PrefabConfigDataType.Game);
-				if (tempPrafeb == null)
+				GameObject tempPrefab = SingletonTemplate<LoadAssetManager>.inst.LoadPrefab(VendingEffectPrefabName, LoadAssetManager.PrefabConfigDataType.Game);
+				if (tempPrefab == null)
 				{
 					Debug.LogError("没有找到<effect_VendingEffect>预制体！");
 					return null;
 				}
-				effectObj = Instantiate(tempPrafeb, transform);
+				effectObj = Instantiate(tempPrefab, transform);
 				effectObj.transform.localPosition = Vector3.zero;
 				effectObj.transform.localRotation = new Quaternion();
 

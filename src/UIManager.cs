@@ -52,7 +52,7 @@ public class UIManager : SingletonBehaviour<UIManager>
         {
             GameType curType = GameManager.inst.GetCurrentGameType;
             // The indexer throws KeyNotFoundException when the current game type has no canvas.
-            return canvesDict[curType];
+            return canvasDict[curType];
         }
     }
     #endregion
@@ -61,7 +61,7 @@ public class UIManager : SingletonBehaviour<UIManager>
     [SerializeField]
     private Dictionary<GameType, Dictionary<UIType, UIBase>> UIDict;
     private Dictionary<GameType, Dictionary<UILayer, Transform>> UILayerDic;
-    private Dictionary<GameType, Transform> canvesDict;
+    private Dictionary<GameType, Transform> canvasDict;
 
     //设置UI层级Sorting的方法
     public int GetUISortingOrder(UILayer uiLayer)
@@ -168,7 +168,7 @@ public class UIManager : SingletonBehaviour<UIManager>
             {GameType.MiniGames, new Dictionary<UIType, UIBase>() },
         };
         UILayerDic = new Dictionary<GameType, Dictionary<UILayer, Transform>>();
-        canvesDict = new Dictionary<GameType, Transform>();
+        canvasDict = new Dictionary<GameType, Transform>();
 
         SetDicAll(GameType.MainGames);
         SetDicAll(GameType.MiniGames);
@@ -227,9 +227,9 @@ public class UIManager : SingletonBehaviour<UIManager>
             {
                 tempCanvas.SetActive(activeSelf);
             }
-            if (!canvesDict.ContainsKey(type))
+            if (!canvasDict.ContainsKey(type))
             {
-                canvesDict.Add(type, tempCanvas.transform);
+                canvasDict.Add(type, tempCanvas.transform);
             }
             if (!UILayerDic.ContainsKey(type))
             {
@@ -423,7 +423,7 @@ public class UIManager : SingletonBehaviour<UIManager>
     public void SwitchScene(GameType type)
     {
         bool flag = false;
-        foreach (var item in canvesDict)
+        foreach (var item in canvasDict)
         {
             flag = item.Key == type;
             if (item.Value.gameObject.activeSelf != flag)
@@ -431,7 +431,7 @@ public class UIManager : SingletonBehaviour<UIManager>
                 item.Value.gameObject.SetActive(flag);
             }
         }
-        foreach (var item in canvesDict)
+        foreach (var item in canvasDict)
         {
             flag = item.Key == type;
             if (item.Value.gameObject.activeSelf != flag)
