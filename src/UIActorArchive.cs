@@ -50,9 +50,9 @@ public class UIActorArchive : UIBase
         _ = GetUIActorArchiveItems;
     }
 
-    public override void OnUpdata()
+    public override void OnUpdate()
     {
-        base.OnUpdata();
+        base.OnUpdate();
     }
 
     /// <summary>

@@ -21,9 +21,9 @@ public class UIActorSingleShow : UIBase
         view._Btn_Close.onClick.AddListener(Close);
     }
 
-    public override void OnUpdata()
+    public override void OnUpdate()
     {
-        base.OnUpdata();
+        base.OnUpdate();
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ public class UIBase : MonoBehaviour
     public const float duration = 0.2f;
 
     //弹窗动画的实现
-    public Transform PopupAnimatinoObj;
+    public Transform PopupAnimationObj;
 
     public UIBase(GameObject go)
     {
@@ -34,7 +34,7 @@ public class UIBase : MonoBehaviour
         this.uiType = uiType;
         if (transform.Find("_Tsfm_Window"))
         {
-            PopupAnimatinoObj = transform.Find("_Tsfm_Window");
+            PopupAnimationObj = transform.Find("_Tsfm_Window");
         }
     }
     public virtual void Open(object param)
@@ -51,12 +51,12 @@ public class UIBase : MonoBehaviour
             {
                 Obj.transform.localScale = Vector3.one;
             }
-            if (PopupAnimatinoObj)
+            if (PopupAnimationObj)
             {
                 // The scale starts at zero so the tween grows the panel from nothing to full size
                 // over the duration.
-                PopupAnimatinoObj.transform.localScale = Vector3.zero;
-                PlayPopupAnimation(true, PopupAnimatinoObj);
+                PopupAnimationObj.transform.localScale = Vector3.zero;
+                PlayPopupAnimation(true, PopupAnimationObj);
             }
             if (!Obj.activeSelf)
             {
@@ -75,11 +75,11 @@ public class UIBase : MonoBehaviour
         {
             Debug.LogFormat("GetUITypeQueue 移除 <{0}> 失败！", uiType);
         }
-        if (PopupAnimatinoObj)
+        if (PopupAnimationObj)
         {
             // With a popup target, hiding waits for the shrink tween to finish. Otherwise the
             // window hides at once.
-            PlayPopupAnimation(false, PopupAnimatinoObj);
+            PlayPopupAnimation(false, PopupAnimationObj);
         }
         else
         {
@@ -94,12 +94,12 @@ public class UIBase : MonoBehaviour
             }
         }
     }
-    public virtual void OnUpdata()
+    public virtual void OnUpdate()
     { }
 
     private void Update()
     {
-        OnUpdata();
+        OnUpdate();
     }
 
     private void HideWindows()
@@ -118,15 +118,15 @@ public class UIBase : MonoBehaviour
     /// Both directions tween over the fixed 0.2 s duration. Closing deactivates the window only in
     /// the completion callback.
     /// </summary>
-    public void PlayPopupAnimation(bool isOpen, Transform targeTransform)
+    public void PlayPopupAnimation(bool isOpen, Transform targetTransform)
     {
         // A tween still running from the last open or close is killed first, so a close's
         // completion cannot hide the window opened again within the duration.
-        targeTransform.DOKill();
+        targetTransform.DOKill();
         Tween cacheDoScale;
         if (isOpen)
         {
-            cacheDoScale = targeTransform.DOScale(1, duration);
+            cacheDoScale = targetTransform.DOScale(1, duration);
             cacheDoScale.onComplete = delegate ()
             {
                 cacheDoScale.Kill(false);
@@ -134,7 +134,7 @@ public class UIBase : MonoBehaviour
         }
         else
         {
-            cacheDoScale = targeTransform.DOScale(0, duration);
+            cacheDoScale = targetTransform.DOScale(0, duration);
             cacheDoScale.onComplete = delegate ()
             {
                 cacheDoScale.Kill(false);

@@ -77,9 +77,9 @@ public class UICardData : UIBase
         view._Text_TutorTitle.text = ConfigManager.inst.GetLanguage("9");
     }
 
-    public override void OnUpdata()
+    public override void OnUpdate()
     {
-        base.OnUpdata();
+        base.OnUpdate();
     }
 
     public override void Open(object param)

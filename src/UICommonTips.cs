@@ -53,9 +53,9 @@ public class UICommonTips : UIBase
         });
     }
 
-    public override void OnUpdata()
+    public override void OnUpdate()
     {
-        base.OnUpdata();
+        base.OnUpdate();
     }
 
     public override void Open(object _info)

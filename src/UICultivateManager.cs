@@ -215,9 +215,9 @@ public class UICultivateManager : UIBase
         base.Close();
     }
 
-    public override void OnUpdata()
+    public override void OnUpdate()
     {
-        base.OnUpdata();
+        base.OnUpdate();
     }
 
     void ShowGetWashBathThingsNumberEffect_UI(object uiItemWashBathThing_SoleID)

@@ -73,9 +73,9 @@ public class UIDrawACard : UIBase
         view._Text_NeedValue_DrawCard10.text = "720";
     }
 
-    public override void OnUpdata()
+    public override void OnUpdate()
     {
-        base.OnUpdata();
+        base.OnUpdate();
     }
 
     public override void Open(object param)

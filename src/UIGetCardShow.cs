@@ -68,9 +68,9 @@ public class UIGetCardShow : UIBase
         this.view._Text_NewGet.text = ConfigManager.inst.GetLanguage("UIGetCardShow_NewGet");
     }
 
-    public override void OnUpdata()
+    public override void OnUpdate()
     {
-        base.OnUpdata();
+        base.OnUpdate();
 
         //  播放開始動畫
         if (this.playStartAnimation && Time.time - this.curStartAnimationTime >= startAnimationTime)

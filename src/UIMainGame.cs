@@ -177,9 +177,9 @@ public class UIMainGame : UIBase
     }
     #endregion
 
-    public override void OnUpdata()
+    public override void OnUpdate()
     {
-        base.OnUpdata();
+        base.OnUpdate();
     }
 
     public override void Open(object param)

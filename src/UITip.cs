@@ -28,7 +28,7 @@ public class UITip : UIBase
         isShow = true;
     }
 
-    public override void OnUpdata()
+    public override void OnUpdate()
     {
         if (isShow && Time.time >= closeTime)
         {
