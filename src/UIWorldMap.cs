@@ -14,7 +14,7 @@ public class UIWorldMap : UIBase
     /// <summary>
     /// 获取类数据Dic
     /// </summary>
-    public List<UIWorldMapItem> GetItemDic
+    public List<UIWorldMapItem> GetItems
     {
         get
         {
@@ -63,7 +63,7 @@ public class UIWorldMap : UIBase
     {
         // The index is 1-based: index 1 returns the first item.
         index--;
-        return GetItemDic[index];
+        return GetItems[index];
     }
 
     //刷新UI

@@ -17,7 +17,7 @@ public class UIWorldMapItem
 	/// <summary>
 	/// Cached after the first non-empty lookup. An empty result is looked up again on each access.
 	/// </summary>
-	string GetchapterOutputParamValue{
+	string GetChapterOutputParamValue{
 		get{
 			if(string.IsNullOrEmpty(chapterOutputParamValue)){
 				chapterOutputParamValue = SingletonTemplate<ConfigManager>.inst.GetLanguage("chapterOutputParamValue");
@@ -140,8 +140,8 @@ public class UIWorldMapItem
 			}
 
 			// Depends on the "a/b" string built in UIWorldMapItemInfo. "4/10" gives a fill of 0.4.
-			string[] as_progress = info.SteroidsValue.Split('/');
-			float progressValue =  float.Parse(as_progress[0]) / float.Parse(as_progress[1]);
+			string[] progressParts = info.SteroidsValue.Split('/');
+			float progressValue =  float.Parse(progressParts[0]) / float.Parse(progressParts[1]);
 
 			// After the claim the reward text keeps its last value.
 			if(!info.isGetCompleteReward)
@@ -153,7 +153,7 @@ public class UIWorldMapItem
 			}
 			view._Img_ProgressFli.fillAmount = progressValue;
 			// The cached text is a format string, and outputValue fills its {0} slot.
-			view._Text_OutputValue.text = string.Format(GetchapterOutputParamValue,info.outputValue);
+			view._Text_OutputValue.text = string.Format(GetChapterOutputParamValue,info.outputValue);
 		}
 		else{
 			view._Text_UnlockCondition.text = info.unlockCondition;
@@ -212,10 +212,10 @@ public class UIWorldMapItemInfo{
 			outputValue =AuHelper.TryStringToString(control.GetSpecifiedOutput(chapterID));
 			rewardValue =control.GetUnlockChapterRewardValue;
 		}
-		int[] as_Info = control.GetSteroidsValues;
+		int[] steroidsValues = control.GetSteroidsValues;
 		// Stored as index 1 over index 0, for example values {10, 4} give "4/10". Show splits this
 		// on '/' and divides the parts, so both sides must keep this format.
-		SteroidsValue = string.Format("{0}/{1}",as_Info[1],as_Info[0]);
+		SteroidsValue = string.Format("{0}/{1}",steroidsValues[1],steroidsValues[0]);
 		isCanGetReward = control.GetIsCompleteConstruction;
 		isCanUnlock = control.IsCanUnlock;
 		isGetCompleteReward = control.IsGetCompleteReward;
