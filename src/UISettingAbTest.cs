@@ -48,7 +48,7 @@ public class UISettingAbTest : UIBase
     {
         base.Open(param);
 
-        var temp = GetItems;
+        _ = GetItems;
     }
     
     private class ToggleItem
