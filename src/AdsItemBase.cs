@@ -115,7 +115,7 @@ public class AdsItemBase
 
     public string GetEventKey_ActiveTime => "REFRESH_ADS_ACTIVE_TIME" + type.ToString();
     public string GetEventKey_RefreshUI => "REFRESH_ADS_ACTIVE_TIME" + type.ToString() + "GetEventKey_RefreshUI";
-    public string GetEventKey_RefreshWatchNumer => "REFRESH_ADS_WATCHES_NUMBER" + type.ToString();
+    public string GetEventKey_RefreshWatchNumber => "REFRESH_ADS_WATCHES_NUMBER" + type.ToString();
 
     public Dictionary<AdsState, double> GetTimeDic
     {
@@ -377,7 +377,7 @@ public class AdsItemBase
             if (SingletonBehaviour<GuideManager>.inst.IsCompleteAllGuide)
             {
                 SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_ActiveTime, GetSurplusActiveTime);
-                SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_RefreshWatchNumer, null);
+                SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_RefreshWatchNumber, null);
             }
             Active(activeTime);
             callBack?.Invoke(null);

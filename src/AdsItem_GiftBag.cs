@@ -204,7 +204,7 @@ public class AdsItem_GiftBag : AdsItemBase
             {
                 watchNumber++;
                 SingletonTemplate<DataManager>.inst.SaveData(GetLocalDataKey_WatchNumber, GetWatchNumber.ToString());
-                SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_RefreshWatchNumer, null);
+                SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_RefreshWatchNumber, null);
             }
             else
             {
@@ -224,7 +224,7 @@ public class AdsItem_GiftBag : AdsItemBase
             SingletonTemplate<DataManager>.inst.SaveData(GetLocalDataKey_GetReward_WatchNumber, IsGetReward_WatchNumber.ToString());
             SingletonTemplate<DataManager>.inst.SaveData(GetLocalDataKey_WatchMaxNumber_Date, cdDate.ToString());
             OnCDCountDown();
-            SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_RefreshWatchNumer, null);
+            SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_RefreshWatchNumber, null);
         }
 
         public void OnActiveCountDown()
@@ -256,7 +256,7 @@ public class AdsItem_GiftBag : AdsItemBase
                     IsGetReward_WatchNumber = false;
                     SingletonTemplate<DataManager>.inst.SaveData(GetLocalDataKey_WatchNumber, GetWatchNumber.ToString());
                     SingletonTemplate<DataManager>.inst.SaveData(GetLocalDataKey_GetReward_WatchNumber, IsGetReward_WatchNumber.ToString());
-                    SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_RefreshWatchNumer, null);
+                    SingletonTemplate<EventManager>.inst.Dispatch(GetEventKey_RefreshWatchNumber, null);
                 }, false, null);
             }
         }
