@@ -13,14 +13,14 @@ public class MaterialCompent : MonoBehaviour
     /// The looping fade tween; it is killed before any restart so two loops never write the colours
     /// at once.
     /// </summary>
-    private DG.Tweening.Tween colorAnimation;
-    private System.Collections.Generic.List<UnityEngine.Material> materials_Root;
-    private System.Collections.Generic.List<UnityEngine.Material> materials_Alpha;
+    private Tween colorAnimation;
+    private List<Material> materials_Root;
+    private List<Material> materials_Alpha;
     private const string shaderName_Alpha = "LBShader/Color";
-    private System.Collections.Generic.List<UnityEngine.Renderer> renderers;
-    private MaterialCompent.DecorationState curState;
+    private List<Renderer> renderers;
+    private DecorationState curState;
 
-    private System.Collections.Generic.List<UnityEngine.Material> GetMaterials_Root
+    private List<Material> GetMaterials_Root
     {
         get
         {
@@ -40,7 +40,7 @@ public class MaterialCompent : MonoBehaviour
         }
     }
 
-    private System.Collections.Generic.List<UnityEngine.Material> GetMaterials_Alpha
+    private List<Material> GetMaterials_Alpha
     {
         get
         {
@@ -68,7 +68,7 @@ public class MaterialCompent : MonoBehaviour
         _ = GetMaterials_Root;
     }
 
-    private System.Collections.Generic.List<UnityEngine.Renderer> GetRenderers
+    private List<Renderer> GetRenderers
     {
         get
         {
@@ -115,7 +115,7 @@ public class MaterialCompent : MonoBehaviour
         }, endAlpha, duration).SetEase(Ease.InQuart).SetLoops(-1);
     }
 
-    private void ResetMaterial(MaterialCompent.DecorationState state)
+    private void ResetMaterial(DecorationState state)
     {
         List<Material> target = null;
         switch (state)
@@ -144,7 +144,7 @@ public class MaterialCompent : MonoBehaviour
         }
     }
 
-    public void Show(MaterialCompent.DecorationState state)
+    public void Show(DecorationState state)
     {
         if (!gameObject.activeSelf)
         {

@@ -12,11 +12,11 @@ public class TriggerCompent_WaitToClick : MonoBehaviour, IBeginDragHandler, IEve
 {
     //缩放动画
     [Range(0.1f, 0.5f)] public float speed = 0.3f;
-    private DG.Tweening.Tween tweenAnimation;
+    private Tween tweenAnimation;
     private Handlers callBack_OnClick;
 
     private SpriteRenderer icon;
-    private UnityEngine.SpriteRenderer GetIcon
+    private SpriteRenderer GetIcon
     {
         get
         {
