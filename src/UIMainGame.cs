@@ -241,15 +241,15 @@ public class UIMainGame : UIBase
     /// <param name="fillAmount"></param>
     public void RefreshDataPlayerExp(object fillAmount)
     {
-        float count = 0;
+        float fillValue = 0;
         // If parsing fails the fill becomes 0.
-        if (!float.TryParse(fillAmount.ToString(),out count))
+        if (!float.TryParse(fillAmount.ToString(),out fillValue))
         {
             Debug.LogError("数值转化失败！");
         }
-        if (view._Img_TopRight_Bar.fillAmount != count)
+        if (view._Img_TopRight_Bar.fillAmount != fillValue)
         {
-            view._Img_TopRight_Bar.fillAmount = count;
+            view._Img_TopRight_Bar.fillAmount = fillValue;
         }
     }
 

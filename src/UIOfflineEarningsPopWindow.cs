@@ -47,7 +47,7 @@ public class UIOfflineEarningsPopWindow : UIBase
     }
 
     /// <summary>
-    /// Expects a "earning:time" string. Without a ':' the count[1] read throws
+    /// Expects a "earning:time" string. Without a ':' the splitArray[1] read throws
     /// IndexOutOfRangeException.
     /// </summary>
     public override void Open(object commonEarningAndTime)
@@ -71,10 +71,10 @@ public class UIOfflineEarningsPopWindow : UIBase
             return;
         }
 
-        string[] count = commonEarning.Split(':');
+        string[] splitArray = commonEarning.Split(':');
 
-        commonEarning = count[0];
-        offlineTime = count[1];
+        commonEarning = splitArray[0];
+        offlineTime = splitArray[1];
 
         if (!AuHelper.TryStringToString(commonEarning, out string str))
         {
