@@ -43,12 +43,12 @@ public class Threed_Trigger : MonoBehaviour, IBeginDragHandler, IDragHandler, IE
 
 		if (!standaloneInputModule)
 		{
-			standaloneInputModule = gameObject.AddComponent<StandaloneInputModule>() as StandaloneInputModule;
+			standaloneInputModule = gameObject.AddComponent<StandaloneInputModule>();
 		}
 
 		if (!boxCollider)
 		{
-			boxCollider = gameObject.AddComponent<BoxCollider>() as BoxCollider;
+			boxCollider = gameObject.AddComponent<BoxCollider>();
 		}
 	}
 	#endregion
@@ -94,13 +94,13 @@ public class Threed_Trigger : MonoBehaviour, IBeginDragHandler, IDragHandler, IE
 			{
 				// Loaded and instantiated once. If the prefab is missing, null is returned and the
 				// load is tried again on the next access.
-				GameObject tempPrafeb = SingletonTemplate<LoadAssetManager>.inst.LoadPrefab(VendingEffectPrefabName, LoadAssetManager.PrefabConfigDataType.Game);
-				if (tempPrafeb == null)
+				GameObject tempPrefab = SingletonTemplate<LoadAssetManager>.inst.LoadPrefab(VendingEffectPrefabName, LoadAssetManager.PrefabConfigDataType.Game);
+				if (tempPrefab == null)
 				{
 					Debug.LogError("没有找到<effect_VendingEffect>预制体！");
 					return null;
 				}
-				effectObj = Instantiate(tempPrafeb, transform);
+				effectObj = Instantiate(tempPrefab, transform);
 				effectObj.transform.localPosition = Vector3.zero;
 				effectObj.transform.localRotation = new Quaternion();
 

@@ -68,9 +68,9 @@ public class UIGetCardShow : UIBase
         this.view._Text_NewGet.text = ConfigManager.inst.GetLanguage("UIGetCardShow_NewGet");
     }
 
-    public override void OnUpdata()
+    public override void OnUpdate()
     {
-        base.OnUpdata();
+        base.OnUpdate();
 
         //  播放開始動畫
         if (this.playStartAnimation && Time.time - this.curStartAnimationTime >= startAnimationTime)
@@ -170,14 +170,14 @@ public class UIGetCardShow : UIBase
             // highest level reached, or the index throws.
             int number = (int)Mathf.Ceil(rootValue);
             int level = curData.oldLevel;
-            int needNumber = (int)curData.needValueList[level];
+            int needNumber = curData.needValueList[level];
             while (number >= needNumber)
             {
                 number = number - needNumber;
                 rootValue = rootValue - needNumber;
 
                 level++;
-                needNumber = (int)curData.needValueList[level];
+                needNumber = curData.needValueList[level];
             }
 
             this.SetSliderFill(number, needNumber, level, rootValue);
@@ -185,12 +185,12 @@ public class UIGetCardShow : UIBase
         this.SliderFillTweenAnimation.Play();
 
         // Language key "9" is used by default and "10" for Consumer cards.
-        string v = "9";
+        string languageKey = "9";
         if (curData.GetConfigData.cardType == Card.CardType.Consumer.ToString())
         {
-            v = "10";
+            languageKey = "10";
         }
-        view._Text_EarningsType.text = ConfigManager.inst.GetLanguage(v);
+        view._Text_EarningsType.text = ConfigManager.inst.GetLanguage(languageKey);
 
         //  设置 模型
         this.modelToIcon_Player = new ModelToIcon_Card(curData.GetConfigData.modelName, this.view._RawImg_Model, new Vector2(1000, 1000), 1);
