@@ -76,12 +76,12 @@ public static class AuHelper
 				Debug.LogErrorFormat($"转化失败！ 转化的值不能为空。");
 				return 0;
 			}
-			if (!decimal.TryParse(value, out decimal targekValue))
+			if (!decimal.TryParse(value, out decimal targetValue))
 			{
 				Debug.LogErrorFormat("转化失败！string:<{0}>", value);
 				return 0;
 			}
-			return targekValue;
+			return targetValue;
 		}
 		/// <summary>
 		/// 尝试 double 转换
@@ -95,12 +95,12 @@ public static class AuHelper
 				Debug.LogErrorFormat($"转化失败！ 转化的值不能为空。");
 				return 0f;
 			}
-			if (!double.TryParse(value, out double targekValue))
+			if (!double.TryParse(value, out double targetValue))
 			{
 				Debug.LogErrorFormat("转化失败！string:<{0}>", value);
 				return 0f;
 			}
-			return targekValue;
+			return targetValue;
 		}
 
 		public static DateTime TryStringToDateTime(this string dateTime)
@@ -262,7 +262,6 @@ public static class AuHelper
 		/// <returns>返回Timer 值</returns>
 		public static bool TryKeyGetValue(this List<Timer> thisList, string key, out Timer value)
 		{
-			bool keyExits = false;
 			value = null;
 			foreach (var t in thisList)
 			{
@@ -272,7 +271,7 @@ public static class AuHelper
 					return true;
 				}
 			}
-			return keyExits;
+			return false;
 		}
 		/// <summary>
 		/// 尝试 添加键值对
@@ -416,7 +415,7 @@ public static class AuHelper
 		private static string ConvertString_NotDecimals(string value)
         {
              // Only the integer part counts for the length; the fraction is dropped.
-             string targetValue = GetLasetIndexOf(value)[0];
+             string targetValue = GetLastIndexOf(value)[0];
 			int length = targetValue.Length;
 			string curValue = null;
 			string middle = ".";
@@ -453,7 +452,7 @@ public static class AuHelper
 	/// <returns></returns>
 	private static string ConvertString(string number)
         {
-			string targetValue = GetLasetIndexOf(number)[0];
+			string targetValue = GetLastIndexOf(number)[0];
 			int length = targetValue.Length;
 			string curValue = null;
 			// Unlike the NotDecimals version this always shows one digit after the point: "1034"
@@ -486,10 +485,10 @@ public static class AuHelper
 			return curValue;
 		}
 
-		private static string GetCharacterSuffix(int cahracterLength)
+		private static string GetCharacterSuffix(int characterLength)
         {
 			// Same index rule as the suffix table: 4 to 6 digits give index 0.
-			int lastIndex = (cahracterLength - 4) / 3;
+			int lastIndex = (characterLength - 4) / 3;
 			return suffixAllCharacter[lastIndex].ToString();
 		}
 		/// <summary>
@@ -497,7 +496,7 @@ public static class AuHelper
 		/// </summary>
 		/// <param name="value"></param>
 		/// <returns></returns>
-		private static string[] GetLasetIndexOf(string value)
+		private static string[] GetLastIndexOf(string value)
 		{
 			int length = value.Length;
 			int index = value.LastIndexOf(".");
@@ -528,8 +527,8 @@ public static class AuHelper
 		{
 			get
 			{
-				if (DataManager.inst.GetData("LocalData_AccumulativeTime", out string temyTime) &&
-					double.TryParse(temyTime, out double result))
+				if (DataManager.inst.GetData("LocalData_AccumulativeTime", out string savedTime) &&
+					double.TryParse(savedTime, out double result))
 				{
 					return result;
 				}
