@@ -348,7 +348,7 @@ public static class AuHelper
 		/// <param name="valueSubtract"></param>
 		/// <param name="valueThis"></param>
 		/// <returns></returns>
-		public static string Mathg_CharacterToSubtract(this string valueThis, string valueSubtract)
+		public static string Mathf_CharacterToSubtract(this string valueThis, string valueSubtract)
 		{
 			return null;
 		}
@@ -358,7 +358,7 @@ public static class AuHelper
 		/// <param name="valueThis"></param>
 		/// <param name="valueMultiply"></param>
 		/// <returns></returns>
-		public static string Mathg_CharacterToMultiply(this string valueThis, string valueMultiply)
+		public static string Mathf_CharacterToMultiply(this string valueThis, string valueMultiply)
 		{
 			return null;
 		}
@@ -368,7 +368,7 @@ public static class AuHelper
 		/// <param name="valueThis"></param>
 		/// <param name="valueDivide"></param>
 		/// <returns></returns>
-		public static string Mathg_CharacterToDivide(this string valueThis, string valueDivide)
+		public static string Mathf_CharacterToDivide(this string valueThis, string valueDivide)
 		{
 			return null;
 		}
@@ -563,7 +563,7 @@ public static class AuHelper
 		/// </summary>
 		/// <param name="mt_event_name"></param>
 		/// <param name="param"></param>
-		public static void MtTack(string mt_event_name,params object[] param)
+		public static void MtTrack(string mt_event_name,params object[] param)
 		{
 			RenveVanHelper.inst.Track(mt_event_name, param);
 		}

@@ -595,17 +595,17 @@ public class ChapterControl : CommonObjectBase {
 
 	public void Upgrade(bool isAds, Handler upgradeCallBack){
 		if (isAds) {
-			AuHelper.MtTack ("levelUp", AuHelper.GetCurAccumulativeTime, 2);
+			AuHelper.MtTrack ("levelUp", AuHelper.GetCurAccumulativeTime, 2);
 			AuAdsManager.AdsType adsType = AuAdsManager.AdsType.LevelUp;
 			SingletonTemplate<AuAdsManager>.inst.PlayAdsRewardVideo (adsType.ToString(), adsType, (param) => {
-				AuHelper.MtTack ("levelUp", AuHelper.GetCurAccumulativeTime, (int)CommonEnum.MT_source_LevelUp.WatchAdsComplete);
+				AuHelper.MtTrack ("levelUp", AuHelper.GetCurAccumulativeTime, (int)CommonEnum.MT_source_LevelUp.WatchAdsComplete);
 				UpgradeFuncion (isAds);
 				if (upgradeCallBack != null) {
 					upgradeCallBack.Invoke (true);
 				}
 			});
 		} else {
-			AuHelper.MtTack ("levelUp", AuHelper.GetCurAccumulativeTime, 1);
+			AuHelper.MtTrack ("levelUp", AuHelper.GetCurAccumulativeTime, 1);
 			UpgradeFuncion (isAds);
 			if (upgradeCallBack != null) {
 				upgradeCallBack.Invoke (true);

@@ -164,7 +164,7 @@ public class ChapterManager : SingletonBehaviour<ChapterManager> {
         curToken = (curGet + add).ToString();
         if (!isDebugAdd) {
             // Debug additions are saved and broadcast but not reported to tracking.
-            AuHelper.MtTack("getDiamond", value, (int)mtSourceType, GetToken, achievementID);
+            AuHelper.MtTrack("getDiamond", value, (int)mtSourceType, GetToken, achievementID);
         }
         DataManager.inst.SaveData("TokenData", GetToken);
         EventManager.inst.Dispatch("REFRESH_DATA_PLAYER_TOKEN", GetToken);

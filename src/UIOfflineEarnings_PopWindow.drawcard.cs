@@ -69,7 +69,7 @@ public class UIOfflineEarningsPopWindowDrawCard : UIBase
     private void DiamondGet()
     {
         SingletonBehaviour<ChapterManager>.inst.MinusToken(DiamondGetValue);
-        AuHelper.MtTack("useDiamond", DiamondGetValue, 5, null, AuHelper.GetCurAccumulativeTime, null);
+        AuHelper.MtTrack("useDiamond", DiamondGetValue, 5, null, AuHelper.GetCurAccumulativeTime, null);
         chapterControl.GetOfflineEarning(DrawCardEnum.Common, adsEarning);
         Close();
 

@@ -563,7 +563,7 @@ public class ConsumerAttribute : CommonObjectBase
             case CommonType.Tutor: sourceType = CommonEnum.MT_source_UseDiamondType.UpgradeTutor; break;
             case CommonType.Consumer: sourceType = CommonEnum.MT_source_UseDiamondType.UpgradeConsumer; break;
         }
-        AuHelper.MtTack("useDiamond", unlockNeed, (int)sourceType, soleID, AuHelper.GetCurAccumulativeTime, GetLevel);
+        AuHelper.MtTrack("useDiamond", unlockNeed, (int)sourceType, soleID, AuHelper.GetCurAccumulativeTime, GetLevel);
 
         if (!SingletonBehaviour<ConsumerManager>.inst.UnlockConsumer.Contains(this))        // OnUnlock has already added it
         {
@@ -618,7 +618,7 @@ public class ConsumerAttribute : CommonObjectBase
             case CommonType.Tutor: sourceType = CommonEnum.MT_source_UseDiamondType.UpgradeTutor; break;
             case CommonType.Consumer: sourceType = CommonEnum.MT_source_UseDiamondType.UpgradeConsumer; break;
         }
-        AuHelper.MtTack("useDiamond", needNumber, (int)sourceType, soleID, AuHelper.GetCurAccumulativeTime, GetLevel);
+        AuHelper.MtTrack("useDiamond", needNumber, (int)sourceType, soleID, AuHelper.GetCurAccumulativeTime, GetLevel);
 
         // 存储 
         SingletonTemplate<DataManager>.inst.SaveData(GetDataKey, level.ToString());     // 数据表持久化                      

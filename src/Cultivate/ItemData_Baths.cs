@@ -229,7 +229,7 @@ namespace Cultivate
 
             callBack?.Invoke(null);
 
-            AuHelper.MtTack("equipment", soleID, GetLevel.ToString());
+            AuHelper.MtTrack("equipment", soleID, GetLevel.ToString());
 
             return true;
         }
@@ -264,7 +264,7 @@ namespace Cultivate
 
             SingletonBehaviour<ConsumerManager>.inst.ResetAllControlState();
 
-            AuHelper.MtTack("equipment", soleID, GetLevel.ToString());
+            AuHelper.MtTrack("equipment", soleID, GetLevel.ToString());
 
             return true;
         }

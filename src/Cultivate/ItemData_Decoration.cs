@@ -275,7 +275,7 @@ namespace Cultivate
             // reads true here.
             ShowGameObject(GetIsUnlock);
 
-            AuHelper.MtTack("getDecoration", soleID);
+            AuHelper.MtTrack("getDecoration", soleID);
 
             return true;
         }

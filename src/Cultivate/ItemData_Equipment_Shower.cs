@@ -287,7 +287,7 @@ namespace Cultivate
             SingletonTemplate<ChargesManager>.inst.OnUpgradeDevice(name, GetModelName);
 
             // Reports the purchase to analytics with the new level.
-            AuHelper.MtTack("equipment", soleID, this.GetLevel.ToString());
+            AuHelper.MtTrack("equipment", soleID, this.GetLevel.ToString());
 
             return true;
         }
@@ -315,7 +315,7 @@ namespace Cultivate
 
             callBack?.Invoke(null);
 
-            AuHelper.MtTack("equipment", soleID, this.GetLevel.ToString());
+            AuHelper.MtTrack("equipment", soleID, this.GetLevel.ToString());
 
             return true;
         }

@@ -190,7 +190,7 @@ namespace Cultivate
             // Goes through the CurNumber setter, which clamps to 0..GetMaxNumber. Overuse stops at
             // 0 and still returns true, unlike the base Use.
             CurNumber -= useNumber;
-            AuHelper.MtTack("useToiletry", soleID, CurNumber.ToString());
+            AuHelper.MtTrack("useToiletry", soleID, CurNumber.ToString());
             return true;
         }
         public override string GetModelName => null;
@@ -328,7 +328,7 @@ namespace Cultivate
                 CurNumber = CurNumber + 1;
 
                 // Analytics source 1 marks a coin purchase; OnAdsGet reports 2.
-                AuHelper.MtTack("getToiletry", soleID, 1, CurNumber.ToString());
+                AuHelper.MtTrack("getToiletry", soleID, 1, CurNumber.ToString());
                 SingletonTemplate<EventManager>.inst.Dispatch("ShowGetWashBathThingsNumberEffect_UI", soleID);
             }
         }
@@ -336,7 +336,7 @@ namespace Cultivate
         public void OnAdsGet(int addNumber)
         {
             CurNumber = CurNumber + addNumber;
-            AuHelper.MtTack("getToiletry", soleID , 2, CurNumber.ToString());
+            AuHelper.MtTrack("getToiletry", soleID , 2, CurNumber.ToString());
             SingletonTemplate<EventManager>.inst.Dispatch("ShowGetWashBathThingsNumberEffect_UI", soleID);
         }
 
