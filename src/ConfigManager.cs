@@ -33,7 +33,7 @@ public class ConfigManager : SingletonTemplate<ConfigManager>
     public bool GetChapterDateItem(string chapterModelID, out ChapterData.ChapterInfo info)
     {
         info = null;
-        return SingletonTemplate<LoadAssetManager>.inst.GetChapterDate(out ChapterData data) && data.TryChapterInfo(chapterModelID, out info);
+        return SingletonTemplate<LoadAssetManager>.inst.GetChapterData(out ChapterData data) && data.TryChapterInfo(chapterModelID, out info);
     }
 
     public bool GetCurrentChapterDataItem(out ChapterData.ChapterInfo info)

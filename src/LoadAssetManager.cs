@@ -86,7 +86,7 @@ public class LoadAssetManager : SingletonTemplate<LoadAssetManager>
     }
 
     ChapterData chapterData;
-    public bool GetChapterDate(out ChapterData data)
+    public bool GetChapterData(out ChapterData data)
     {
         data = null;
 
