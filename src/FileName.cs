@@ -15,9 +15,9 @@ public class FileName
     public const string btnBgOther_UpgradeChapterModel = "btn_hongse";
 
     public const string runAnimName_Consumer = "run";
-    public const string idleAnimaName_Consumer = "idle";
+    public const string idleAnimName_Consumer = "idle";
 
-    public const string prafebName_UseDeviceTimeEffect = "effect_UseDeviceTime";
+    public const string prefabName_UseDeviceTimeEffect = "effect_UseDeviceTime";
     
     /// <summary>
     /// Event names passed to the analytics helpers, matched as exact strings.
