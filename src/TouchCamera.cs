@@ -139,9 +139,9 @@ public class TouchCamera : MonoBehaviour
     {
         // The delta is in camera-local axes. TransformDirection turns it into world space before
         // each axis is clamped to its bounds.
-        var sixaa = this.transform.position + transform.TransformDirection(nowPos);
+        var newPosition = this.transform.position + transform.TransformDirection(nowPos);
 
-        transform.position = new Vector3(Mathf.Clamp(sixaa.x, minX, maxX), Mathf.Clamp(sixaa.y, minY, maxY), Mathf.Clamp(sixaa.z, minZ, maxZ));
+        transform.position = new Vector3(Mathf.Clamp(newPosition.x, minX, maxX), Mathf.Clamp(newPosition.y, minY, maxY), Mathf.Clamp(newPosition.z, minZ, maxZ));
     }
 
 }
