@@ -96,10 +96,10 @@ public partial class GameManager : MonoBehaviour
     /// <summary>
     /// 场景切换
     /// </summary>
-    public void ActiveSceneChanged(Scene arg0, Scene arg1)
+    public void ActiveSceneChanged(Scene oldScene, Scene newScene)
     {
-        // arg1 is the newly active scene. Play starts only on entering the game scene.
-        if (arg1.name == gameSceneName)
+        // newScene is the newly active scene. Play starts only on entering the game scene.
+        if (newScene.name == gameSceneName)
         {
             GamePlay();
         }
