@@ -14,16 +14,16 @@ public class TimeHelper :SingletonBehaviour<TimeHelper>
     }
     private bool isPlayGameTime = false;
 
-    public List<Timer> TimerDic;
+    public List<Timer> TimerList;
     public List<Timer> GetTimers
     {
         get
         {
-            if (TimerDic == null)
+            if (TimerList == null)
             {
-                TimerDic = new List<Timer>();
+                TimerList = new List<Timer>();
             }
-            return TimerDic;
+            return TimerList;
         }
     }
 
