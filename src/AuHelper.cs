@@ -474,8 +474,8 @@ public static class AuHelper
 				if (endIndex != -1)
 				{
 					//小于3位直接返回
-					int keys = endIndex + 3 <= number.Length ? endIndex + 3 : number.Length;
-					curValue = number.Substring(0, keys);
+					int keepLength = endIndex + 3 <= number.Length ? endIndex + 3 : number.Length;
+					curValue = number.Substring(0, keepLength);
 				}
 				else
 				{
@@ -611,8 +611,7 @@ public static class AuHelper
                         // leading key is cut off.
                         if (splitValue[i].StartsWith(key))
                         {
-                            string temp = splitValue[i];
-                            targetValue = temp.Substring(key.Length);
+                            targetValue = splitValue[i].Substring(key.Length);
                             return true;
                         }
                     }
@@ -792,11 +791,11 @@ public static class AuHelper
 			try
 			{
 
-				var fileName = nameSpace + "." + className;
+				var typeName = nameSpace + "." + className;
 				// Looks up the type by its full name, ignoring case, in the executing assembly
 				// only; a type that is not found yields null, which becomes default for reference
 				// types.
-				return (T)Assembly.GetExecutingAssembly().CreateInstance(fileName, true, BindingFlags.Default, null, parameters, null, null);
+				return (T)Assembly.GetExecutingAssembly().CreateInstance(typeName, true, BindingFlags.Default, null, parameters, null, null);
 
 			}
 			catch (Exception ex)
