@@ -595,7 +595,7 @@ public class ChapterControl : CommonObjectBase {
 
 	public void Upgrade(bool isAds, Handler upgradeCallBack){
 		if (isAds) {
-			AuHelper.MtTrack ("levelUp", AuHelper.GetCurAccumulativeTime, 2);
+			AuHelper.MtTrack ("levelUp", AuHelper.GetCurAccumulativeTime, (int)CommonEnum.MT_source_LevelUp.WatchAds);
 			AuAdsManager.AdsType adsType = AuAdsManager.AdsType.LevelUp;
 			SingletonTemplate<AuAdsManager>.inst.PlayAdsRewardVideo (adsType.ToString(), adsType, (param) => {
 				AuHelper.MtTrack ("levelUp", AuHelper.GetCurAccumulativeTime, (int)CommonEnum.MT_source_LevelUp.WatchAdsComplete);
@@ -605,7 +605,7 @@ public class ChapterControl : CommonObjectBase {
 				}
 			});
 		} else {
-			AuHelper.MtTrack ("levelUp", AuHelper.GetCurAccumulativeTime, 1);
+			AuHelper.MtTrack ("levelUp", AuHelper.GetCurAccumulativeTime, (int)CommonEnum.MT_source_LevelUp.NoAds);
 			UpgradeFunction (isAds);
 			if (upgradeCallBack != null) {
 				upgradeCallBack.Invoke (true);
